@@ -1,0 +1,29 @@
+/*
+ * Reply that carries only a status, written as a lowercase status element under an xml root and
+ * never null by default.
+ */
+using System;
+using System.Xml.Serialization;
+using System.Xml;
+
+namespace LorraVan.Business
+{
+    [XmlRoot("xml")]
+    [Serializable]
+    public class ForgotPasswordXml
+    {
+        private Status _status = new Status();
+
+        public ForgotPasswordXml()
+        {
+        }
+
+        [XmlElement("status")]
+        public Status Status
+        {
+            get { return this._status; }
+            set { this._status = value; }
+        }
+
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using LorraVan.Support;
+using LorraVan.Business.caldadorOnline;
+
+namespace LorraVan.Business
+{
+	public class PrepaidData
+	{
+		#region REMOTE METHODS
+
+		public PrepaidPoolList GetPrepaidPoolTotals( UserLogon aUserLogon )
+		{
+			if ( aUserLogon == null )
+				throw new ArgumentNullException( "aUserLogon" );
+
+			// Build logon argument
+			LogonXml vLogonXml = new LogonXml( aUserLogon );
+			string vLoginArg = XmlUtilities.SerializeToXml( vLogonXml, typeof( LogonXml ) );
+
+			// Execute service method
+			caldadorOnlineService vService = new caldadorOnlineService();
+			vService.EnableDecompression = true;
+			// An empty string is sent as the second service argument.
+			string vRetPrepaidPoolRes = vService.GetPrepaidPoolTotals( vLoginArg, "" );
+
+			// Deserialize outcome
+			GetPrepaidPoolTotalsResultXml vStatusXml = XmlUtilities.DeserializeFromXml( vRetPrepaidPoolRes, typeof( GetPrepaidPoolTotalsResultXml ) ) as GetPrepaidPoolTotalsResultXml;
+
+			// Validated outcome
+			if ( vStatusXml.Status.Code != 0 )
+				throw new Exception( vStatusXml.Status.Description );
+
+			return vStatusXml.PrepaidPoolList;
+		}
+		#endregion REMOTE METHODS
+	}
+}

@@ -1,0 +1,35 @@
+/*
+ * Sends an ArgumentList, one Argument element per entry, under an xml root to update an agent. The
+ * argument constructor keeps the caller's list by reference, and the parameterless one starts with
+ * an empty list.
+ */
+using System;
+using System.Xml.Serialization;
+
+namespace LorraVan.Business
+{
+    [XmlRoot("xml")]
+    [Serializable]
+    public class UpdateAgentXml
+    {
+        private ArgumentList _argumentList = new ArgumentList();
+
+        public UpdateAgentXml()
+        {
+        }
+
+        public UpdateAgentXml(ArgumentList vArgumentList)
+        {
+            this._argumentList = vArgumentList;
+        }
+
+        [XmlArray("ArgumentList")]
+        [XmlArrayItem("Argument")]
+        public ArgumentList ArgumentList
+        {
+            get { return this._argumentList; }
+            set { this._argumentList = value; }
+        }
+
+    }
+}

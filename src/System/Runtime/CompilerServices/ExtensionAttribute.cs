@@ -1,0 +1,11 @@
+using System;
+
+namespace System.Runtime.CompilerServices
+{
+	public class ExtensionAttribute : Attribute
+	{
+		public ExtensionAttribute()
+		{
+		}
+	}
+}
