@@ -1,0 +1,7 @@
+/*
+ * STAND-IN for kernel32.dll's SetDllDirectory, built as libkernel32stub.so and reached through the
+ * dllmap in src/LorraVan.Business.dll.config. Library folders mean nothing on Linux: it does
+ * nothing and reports success (TRUE).
+ */
+__attribute__((visibility("default"))) int SetDllDirectory(const char *path) { (void)path; return 1; }
+__attribute__((visibility("default"), alias("SetDllDirectory"))) int SetDllDirectoryA(const char *path);
