@@ -1,3 +1,4 @@
+using Weltadex.PCV.Business.AFIS;
 namespace LorraVan.Business
 {
     public partial class AfisRequestMethods            

@@ -1,5 +1,6 @@
 using LorraVan.Business.epcvOnline;
 using LorraVan.Support;
+using Weltadex.PCV.Business.AFIS;
 
 namespace LorraVan.Business
 {    

@@ -4,7 +4,6 @@ using LorraVan.Support;
 
 using Weltadex.PCV.Business.AFIS;
 using LorraVan.Business.epcvOnline;
-using LorraVan.Business.epcvFingerprintHost;
 
 namespace LorraVan.Business
 {

@@ -1,6 +1,6 @@
 using System;
 using LorraVan.Support;
-using LorraVan.Business.caldadorOnline;
+using LorraVan.Business.epcvOnline;
 
 namespace LorraVan.Business
 {
@@ -22,7 +22,7 @@ namespace LorraVan.Business
 			string vMetaInputArg = XmlUtilities.SerializeToXml(vMetaInputArgXml, typeof(GetMetaInputArgumentXml));
 
 			// Execute service method
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			{
 				vService.EnableDecompression = true;
 				vService.GetMetaInputCompleted += new GetMetaInputCompletedEventHandler(vService_GetMetaInputCompleted);
@@ -32,7 +32,7 @@ namespace LorraVan.Business
 
 		private void vService_GetMetaInputCompleted(object sender, GetMetaInputCompletedEventArgs e)
 		{
-			(sender as caldadorOnlineService).GetMetaInputCompleted -= new GetMetaInputCompletedEventHandler(vService_GetMetaInputCompleted);
+			(sender as epcvOnlineService).GetMetaInputCompleted -= new GetMetaInputCompletedEventHandler(vService_GetMetaInputCompleted);
 
 			AsyncCompletedEventArgs vAsyncArgs = new AsyncCompletedEventArgs();
 			AsyncUserState vUserState = e.UserState as AsyncUserState;

@@ -1,6 +1,6 @@
 using System;
 using LorraVan.Support;
-using LorraVan.Business.caldadorOnline;
+using LorraVan.Business.epcvOnline;
 
 namespace LorraVan.Business
 {
@@ -19,7 +19,7 @@ namespace LorraVan.Business
 			string vLoginArg = XmlUtilities.SerializeToXml(vLogonXml, typeof(LogonXml));
 
 			// Execute service method
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
 			string vRetGetAgentNotificiation = vService.branerexGetAgentNotifications(vLoginArg);
 
@@ -41,7 +41,7 @@ namespace LorraVan.Business
 			LogonXml vLogonXml = new LogonXml(aUserLogon);
 			string vLoginArg = XmlUtilities.SerializeToXml(vLogonXml, typeof(LogonXml));
 
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
 			vService.branerexGetAgentNotificationsCompleted += new branerexGetAgentNotificationsCompletedEventHandler(vService_branerexGetAgentNotificationsCompleted);
 			vService.branerexGetAgentNotificationsAsync(vLoginArg, aUserState);
@@ -49,7 +49,7 @@ namespace LorraVan.Business
 
 		private void vService_branerexGetAgentNotificationsCompleted(object sender, branerexGetAgentNotificationsCompletedEventArgs e)
 		{
-			(sender as caldadorOnlineService).branerexGetAgentNotificationsCompleted -= new branerexGetAgentNotificationsCompletedEventHandler(vService_branerexGetAgentNotificationsCompleted);
+			(sender as epcvOnlineService).branerexGetAgentNotificationsCompleted -= new branerexGetAgentNotificationsCompletedEventHandler(vService_branerexGetAgentNotificationsCompleted);
 
 			AsyncCompletedEventArgs vAsyncArgs = new AsyncCompletedEventArgs();
 			AsyncUserState vUserState = e.UserState as AsyncUserState;
@@ -104,7 +104,7 @@ namespace LorraVan.Business
 			string vNotificationArg = XmlUtilities.SerializeToXml(aNotification, typeof(ExtNotification));
 
 			// Execute service method
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
 			string vRetPutAgentNotificiation = vService.branerexPutAgentNotification(vLoginArg, vNotificationArg);
 

@@ -1,6 +1,6 @@
 using System;
 using LorraVan.Support;
-using LorraVan.Business.caldadorOnline;
+using LorraVan.Business.epcvOnline;
 
 namespace LorraVan.Business
 {
@@ -18,7 +18,7 @@ namespace LorraVan.Business
 			string vLoginArg = XmlUtilities.SerializeToXml( vLogonXml, typeof( LogonXml ) );
 
 			// Execute service method
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
 			// An empty string is sent as the second service argument.
 			string vRetPrepaidPoolRes = vService.GetPrepaidPoolTotals( vLoginArg, "" );

@@ -1,6 +1,6 @@
 using System;
 using LorraVan.Support;
-using LorraVan.Business.caldadorOnline;
+using LorraVan.Business.epcvOnline;
 
 namespace LorraVan.Business
 {
@@ -18,7 +18,7 @@ namespace LorraVan.Business
 			string vLoginArg = XmlUtilities.SerializeToXml( vLogonXml, typeof( LogonXml ) );
 
 			// Execute service method
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
 			string vPrerequisiteRes = vService.branerexGetPrerequisites( vLoginArg );
 
@@ -46,7 +46,7 @@ namespace LorraVan.Business
 			string vLoginArg = XmlUtilities.SerializeToXml( vLogonXml, typeof( LogonXml ) );
 
 			// Execute service method
-			caldadorOnlineService vService = new caldadorOnlineService();
+			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
 			vService.branerexGetPrerequisitesCompleted += new branerexGetPrerequisitesCompletedEventHandler( vService_branerexGetPrerequisitesCompleted );
 			vService.branerexGetPrerequisitesAsync( vLoginArg, aUserState );
@@ -54,7 +54,7 @@ namespace LorraVan.Business
 
 		private void vService_branerexGetPrerequisitesCompleted(object sender, branerexGetPrerequisitesCompletedEventArgs e)
 		{
-			( sender as caldadorOnlineService ).branerexGetPrerequisitesCompleted -= new branerexGetPrerequisitesCompletedEventHandler( vService_branerexGetPrerequisitesCompleted );
+			( sender as epcvOnlineService ).branerexGetPrerequisitesCompleted -= new branerexGetPrerequisitesCompletedEventHandler( vService_branerexGetPrerequisitesCompleted );
 
 			AsyncCompletedEventArgs vAsyncArgs = new AsyncCompletedEventArgs();
 			AsyncUserState vUserState = e.UserState as AsyncUserState;

@@ -16,15 +16,11 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 
-using Weltadex.PCV.Support;
 
 // LorraVan Business specific
-using LorraVan.Business.EPCV.Request;
-using LorraVan.Business.asmxEPCV;
 using LorraVan.Business.epcvOnline;
 using LorraVan.Business.epcvRequest;
 using LorraVan.Support;
-using LorraVan.Business.AFIS;
 using LorraVan.Support.Exceptions;
 
 namespace LorraVan.Business

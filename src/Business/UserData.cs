@@ -1,12 +1,13 @@
 using System;
 
 using LorraVan.Support;
+using LorraVan.Support.Exceptions;
 
 using Weltadex.PCV.Business.AFIS;
 
 namespace LorraVan.Business
 {
-    internal class UserData
+    public class UserData
     {
         /// <summary>
         /// Server status codes map to exceptions: 200 to 220 and -101 give validation errors, -103
