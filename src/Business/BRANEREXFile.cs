@@ -766,7 +766,7 @@ namespace LorraVan.Business
 					throw new ArgumentNullException("aFilename cannot be null");
 				string lData = _branerexWrapper.ErrorListString(aFilename);
 				if (!string.IsNullOrEmpty(lData))
-					aErrorList = XmlUtilities.DeserializeFromXml(lData, typeof(ErrorList)) as ErrorList;
+					aErrorList.AddRange(XmlUtilities.DeserializeFromXml(lData, typeof(ErrorList)) as ErrorList);
 			}
 		}
 
@@ -800,9 +800,7 @@ namespace LorraVan.Business
 		{
 			lock (_fileLock)
 			{
-				// Uses the same wrapper size call as GetErrorListSize, so both report the same
-				// value.
-				return _branerexWrapper.ErrorListSize(aFilename);
+				return _branerexWrapper.IdentifierSize(aFilename);
 			}
 		}
 

@@ -902,8 +902,7 @@ namespace LorraVan.Business
 
 		/// <summary>
 		/// Always throws. The message is read from a fixed 255-byte buffer that the library fills,
-		/// and all 255 bytes are decoded as UTF-8, so the message may carry trailing zero
-		/// characters.
+		/// and it is decoded as UTF-8 up to the first zero byte.
 		/// </summary>
 		private void ThrowLastError()
 		{
@@ -924,7 +923,7 @@ namespace LorraVan.Business
 				Marshal.FreeHGlobal(p);
 			}
 			System.Text.UTF8Encoding converter = new System.Text.UTF8Encoding();
-			throw new BRANEREXException(errorCode, converter.GetString(buffer));
+			throw new BRANEREXException(errorCode, converter.GetString(buffer).Split('\0')[0]);
 		}
 
 		/// <summary>

@@ -1,17 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace LorraVan.Business
 {
     /// <summary>
     /// Reply of FindSimilar, handed whole to the caller as the Result: a lowercase status element
-    /// under an xml root, like the other replies.
+    /// under an xml root, like the other replies, and the similar names found.
     /// </summary>
     [Serializable]
     [XmlRootAttribute("xml")]
     public class FindSimilarResult
     {
         private Status _status = new Status();
+        private List<string> _names = new List<string>();
 
         public FindSimilarResult()
         {
@@ -22,6 +24,13 @@ namespace LorraVan.Business
         {
             get { return _status; }
             set { _status = value; }
+        }
+
+        [XmlArray("NameList"), XmlArrayItem("Name")]
+        public List<string> Names
+        {
+            get { return _names; }
+            set { _names = value; }
         }
     }
 }

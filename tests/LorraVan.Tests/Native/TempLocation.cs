@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Threading;
+using LorraVan.Business;
+using Xunit;
+
+namespace LorraVan.Tests.Native
+{
+    /// <summary>A file Location opened on a temporary folder (with its standard folders), deleted afterwards.</summary>
+    public sealed class TempLocation : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "lv-" + Guid.NewGuid().ToString("N"));
+        public readonly Location Location;
+
+        public TempLocation()
+        {
+            Directory.CreateDirectory(Dir);
+            Location = new Location { Name = "Test", Reference = Dir, Default = true };
+            new LocationMethods().OpenLocation(Location);
+        }
+
+        public Folder Folder(FolderType aType)
+        {
+            return Location.RootFolder.Folders.Find(f => f.Type == aType);
+        }
+
+        public string PathOf(FolderType aType)
+        {
+            return new LocationMethods().GetFolderFullPath(Folder(aType));
+        }
+
+        public string File(string aName, string aText)
+        {
+            string vPath = Path.Combine(Dir, aName);
+            System.IO.File.WriteAllText(vPath, aText);
+            return vPath;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Dir, true);
+        }
+
+        /// <summary>Starts an async call and waits for the delegate of its AsyncUserState.</summary>
+        public static AsyncCompletedEventArgs Await(Action<AsyncUserState> aStart)
+        {
+            SynchronizationContext vContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                AsyncCompletedEventArgs vArgs = null;
+                ManualResetEvent vDone = new ManualResetEvent(false);
+                aStart(new AsyncUserState { Delegate = a => { vArgs = a; vDone.Set(); } });
+                Assert.True(vDone.WaitOne(10000), "no completion");
+                return vArgs;
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(vContext);
+            }
+        }
+    }
+}
