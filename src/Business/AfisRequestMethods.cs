@@ -115,7 +115,7 @@ namespace LorraVan.Business
             StringCollection vMissingFields = aAFISRequest.ValidateRequiredFields();
 
             if (vMissingFields.Count > 0)
-                throw new Exception("Required fields missing." + vMissingFields.ToString());
+                throw new Exception("Required fields missing. " + string.Join(" ", vMissingFields.Cast<string>()));
 
             // New requests need a Location and get a new file in the destination folder; existing
             // ones are saved in place and the folder is ignored.

@@ -284,7 +284,7 @@ namespace LorraVan.Stubs
                         if (aOperation == "branerexGetRequestProperties")
                             return Reply(new StatusXml() { Status = Ok() }, Arguments("RequestKey", vRequest.RequestKey, "FirstNames", vRequest.FirstNames, "Surname", vRequest.Surname, "IdNumber", vRequest.IdNumber, "XslUrl", _seed.XslUrl));
                         if (aOperation == "branerexRequestReport")
-                            return Reply(new RequestPdfReportResultXml() { Status = Ok() });
+                            return vMe.CanRequestReport ? Reply(new RequestPdfReportResultXml() { Status = Ok() }) : Fail(-300, "The user may not request reports.");
                         Request vClone = (Request)XmlUtilities.DeserializeFromXml(XmlUtilities.SerializeToXml(vRequest, typeof(Request)), typeof(Request));
                         return Reply(new PutRequestResultXml() { Status = Ok(), Request = Keep(vClone) });
                     }
@@ -312,6 +312,8 @@ namespace LorraVan.Stubs
                     {
                         FingerprintXml vFinger = Read<FingerprintXml>(aArgument);
                         if (vFinger.Fingerprint.FingerprintData == null || vFinger.Fingerprint.FingerprintData.Length == 0) return Fail(-1, "No fingerprint data.");
+                        // A user who may not host fingerprints is answered without a host (key 0).
+                        if (!vMe.AllowFingerprintHosting) return Reply(new PutFingerResultXml() { Status = Ok(), FingerPrintHostExt = new FingerPrintHostExt() { FingerPrintHostKey = 0 } });
                         FingerPrintHost vHost = new FingerPrintHost() { ClientKey = vMe.ClientKey, FingerPrintHostKey = ++_lastKey };
                         _fingers.Add(vHost);
                         _fingerData[vHost.FingerPrintHostKey] = vFinger.Fingerprint.FingerprintData;

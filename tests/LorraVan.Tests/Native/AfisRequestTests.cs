@@ -141,7 +141,7 @@ namespace LorraVan.Tests.Native
         {
             AFISRequest vRequest = _methods.New();
             Exception vError = Assert.Throws<Exception>(() => _methods.Save(ref vRequest, null));
-            Assert.StartsWith("Required fields missing.", vError.Message);
+            Assert.Equal("Required fields missing. First name(s) must be specified Surname must be specified Identifier must be specified", vError.Message);
             vRequest.FirstNames = "Ann";
             vRequest.Surname = "Smith";
             vRequest.Identifier = "1";

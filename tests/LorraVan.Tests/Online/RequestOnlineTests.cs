@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using LorraVan.Business;
+using LorraVan.Support.Exceptions;
+using Xunit;
+
+namespace LorraVan.Tests.Online
+{
+    /// <summary>Requests online (jobs O1-O7) through RequestData and InquiryDuplcateMethods.</summary>
+    [Collection("Server")]
+    public class RequestOnlineTests
+    {
+        private readonly RequestData _data = new RequestData();
+
+        /// <summary>Submits a new request for a person of this surname and gives the server's copy.</summary>
+        private Request Submitted(string aSurname, string aIdNumber = null)
+        {
+            return _data.SubmitRequest(ServerFixture.Admin, new Request() { FirstNames = "Ann", Surname = aSurname, IdNumber = aIdNumber });
+        }
+
+        private static ArgumentList Key(Request aRequest)
+        {
+            ArgumentList vArguments = new ArgumentList();
+            vArguments.Add(new Argument() { Name = "RequestKey", Value = aRequest.RequestKey.ToString() });
+            return vArguments;
+        }
+
+        [Fact]
+        public void SubmitRequestGivesTheServersCopy()
+        {
+            Request vSync = Submitted("Submitted");
+            Assert.True(vSync.RequestKey > 0);
+            Assert.Equal(new object[] { "Ann", "Submitted", 10 }, new object[] { vSync.FirstNames, vSync.Surname, vSync.AgentKey });
+
+            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => _data.SubmitRequestAsync(ServerFixture.Admin, new Request() { Surname = "SubmittedAsync" }, s));
+            Assert.Null(vArgs.Error);
+            Request vAsync = (Request)vArgs.Result;
+            Assert.Equal("SubmittedAsync", vAsync.Surname);
+            Assert.True(vAsync.RequestKey > vSync.RequestKey);
+        }
+
+        [Fact]
+        public void SubmittedRequestIsFoundBySearch()
+        {
+            Request vRequest = Submitted("Searched", "8001015009087");
+            RequestFilter vFilter = new RequestFilter() { Surname = "searched" };
+
+            Assert.Equal(new[] { vRequest.RequestKey }, _data.GetRequests(ServerFixture.Admin, vFilter).Select(x => x.RequestKey));
+
+            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => _data.GetRequestsAsync(ServerFixture.Admin, vFilter, s));
+            ExtReportRequest vFound = Assert.Single((ExtReportRequestList)vArgs.Result);
+            Assert.Equal(new object[] { vRequest.RequestKey, "8001015009087" }, new object[] { vFound.RequestKey, vFound.IdNumber });
+        }
+
+        [Fact]
+        public void SubmittedRequestIsReadWithItsProperties()
+        {
+            Request vRequest = Submitted("ReadBack");
+
+            Assert.Contains("<RequestKey>" + vRequest.RequestKey + "</RequestKey>", _data.GetRequest(ServerFixture.Admin, Key(vRequest)));
+
+            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => _data.GetRequestAsync(ServerFixture.Admin, Key(vRequest), s));
+            Assert.Null(vArgs.Error);
+            Assert.Equal("http://127.0.0.1/report.xsl", ((Argument)vArgs.UserData).Value);
+            Assert.Contains("ReadBack", (string)vArgs.Result);
+
+            vArgs = ServerFixture.Wait(s => _data.GetRequestPropertiesAsync(ServerFixture.Admin, Key(vRequest), s));
+            Assert.Null(vArgs.Error);
+            Assert.Equal("http://127.0.0.1/report.xsl", ((Argument)vArgs.UserData).Value);
+            Assert.Contains("ReadBack", (string)vArgs.Result);
+        }
+
+        [Fact]
+        public void PdfReportIsOrdered()
+        {
+            _data.RequestPdfReport(ServerFixture.Admin, Key(Submitted("Reported")));
+        }
+
+        [Fact]
+        public void ReportRefusedAsInvalidGivesEValidationException()
+        {
+            ArgumentList vKey = Key(Submitted("NotReported"));
+
+            EValidationException vError = Assert.Throws<EValidationException>(() => _data.RequestPdfReport(ServerFixture.Logon("agent", "agent123"), vKey));
+            Assert.Equal(-300, vError.Code);
+        }
+
+        [Fact]
+        public void CloneRequestGivesANewRequestOnTheServer()
+        {
+            Request vRequest = Submitted("Cloned");
+
+            Request vClone = _data.CloneRequest(ServerFixture.Admin, Key(vRequest));
+
+            Assert.Equal("Cloned", vClone.Surname);
+            Assert.NotEqual(vRequest.RequestKey, vClone.RequestKey);
+            Assert.Equal(2, _data.GetRequests(ServerFixture.Admin, new RequestFilter() { Surname = "Cloned" }).Count);
+        }
+
+        [Fact]
+        public void RequestUrlGivesTheRemoteReference()
+        {
+            Request vRequest = _data.SubmitRequest(ServerFixture.Admin, new Request() { Surname = "Redirected", RemoteRequest = "R-77" });
+
+            RequestDetails vDetails = _data.GetRequestUrl(ServerFixture.Admin, vRequest.RequestKey, "");
+
+            Assert.Equal(new[] { vRequest.RequestKey.ToString(), "R-77" }, new[] { vDetails.RequestKey, vDetails.RemoteReference });
+        }
+
+        [Fact]
+        public void DuplicateInquiriesAreTheRequestsForTheSamePerson()
+        {
+            Submitted("Twice", "7502025009081");
+            ArgumentList vArguments = new ArgumentList();
+            vArguments.Add(new Argument() { Name = "IdNumber", Value = "7502025009081" });
+
+            Assert.Empty(new InquiryDuplcateMethods().GetInquiryDuplicateList(ServerFixture.Admin, new ArgumentList() { new Argument() { Name = "IdNumber", Value = "0000000000000" } }));
+            Assert.Single(new InquiryDuplcateMethods().GetInquiryDuplicateList(ServerFixture.Admin, vArguments));
+        }
+
+        [Fact]
+        public void NullLogonOrFilterGivesArgumentNullException()
+        {
+            Assert.Throws<ArgumentNullException>(() => _data.GetRequestsAsync(null, new RequestFilter(), new AsyncUserState()));
+            Assert.Throws<ArgumentNullException>(() => _data.GetRequestsAsync(ServerFixture.Admin, null, new AsyncUserState()));
+            Assert.Throws<ArgumentNullException>(() => new InquiryDuplcateMethods().GetInquiryDuplicateList(null, new ArgumentList()));
+        }
+    }
+}
