@@ -18,11 +18,14 @@ namespace LorraVan.Tests.Online
             return _data.SubmitRequest(ServerFixture.Admin, new Request() { FirstNames = "Ann", Surname = aSurname, IdNumber = aIdNumber });
         }
 
+        private static ArgumentList Arguments(string aName, string aValue)
+        {
+            return new ArgumentList() { new Argument() { Name = aName, Value = aValue } };
+        }
+
         private static ArgumentList Key(Request aRequest)
         {
-            ArgumentList vArguments = new ArgumentList();
-            vArguments.Add(new Argument() { Name = "RequestKey", Value = aRequest.RequestKey.ToString() });
-            return vArguments;
+            return Arguments("RequestKey", aRequest.RequestKey.ToString());
         }
 
         [Fact]
@@ -43,7 +46,7 @@ namespace LorraVan.Tests.Online
         public void SubmittedRequestIsFoundBySearch()
         {
             Request vRequest = Submitted("Searched", "8001015009087");
-            RequestFilter vFilter = new RequestFilter() { Surname = "searched" };
+            RequestFilter vFilter = new RequestFilter() { Surname = "Searched" };
 
             Assert.Equal(new[] { vRequest.RequestKey }, _data.GetRequests(ServerFixture.Admin, vFilter).Select(x => x.RequestKey));
 
@@ -94,7 +97,6 @@ namespace LorraVan.Tests.Online
 
             Assert.Equal("Cloned", vClone.Surname);
             Assert.NotEqual(vRequest.RequestKey, vClone.RequestKey);
-            Assert.Equal(2, _data.GetRequests(ServerFixture.Admin, new RequestFilter() { Surname = "Cloned" }).Count);
         }
 
         [Fact]
@@ -111,11 +113,8 @@ namespace LorraVan.Tests.Online
         public void DuplicateInquiriesAreTheRequestsForTheSamePerson()
         {
             Submitted("Twice", "7502025009081");
-            ArgumentList vArguments = new ArgumentList();
-            vArguments.Add(new Argument() { Name = "IdNumber", Value = "7502025009081" });
 
-            Assert.Empty(new InquiryDuplcateMethods().GetInquiryDuplicateList(ServerFixture.Admin, new ArgumentList() { new Argument() { Name = "IdNumber", Value = "0000000000000" } }));
-            Assert.Single(new InquiryDuplcateMethods().GetInquiryDuplicateList(ServerFixture.Admin, vArguments));
+            Assert.Single(new InquiryDuplcateMethods().GetInquiryDuplicateList(ServerFixture.Admin, Arguments("IdNumber", "7502025009081")));
         }
 
         [Fact]

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using LorraVan.Business;
+using LorraVan.Business.epcvFileTransfer;
+using LorraVan.Support;
+using LorraVan.Tests.Native;
+using Weltadex.PCV.Business.AFIS;
+using Xunit;
+using AsyncCompletedEventArgs = LorraVan.Business.AsyncCompletedEventArgs;
+
+namespace LorraVan.Tests.Online
+{
+    /// <summary>Add-infos from the server and uploads (jobs A6, A8, F12, T1) through AddInfoMethods, AfisRequestMethods, TransferFileWrapper and FileTransfer.</summary>
+    [Collection("Server")]
+    public class UploadTests : IClassFixture<TempLocation>
+    {
+        private readonly ServerFixture _server;
+        private readonly TempLocation _t;
+        private readonly List<int> _progress = new List<int>();
+        private readonly List<RunWorkerCompletedEventArgs> _completed = new List<RunWorkerCompletedEventArgs>();
+
+        public UploadTests(ServerFixture aServer, TempLocation aLocation)
+        {
+            _server = aServer;
+            _t = aLocation;
+        }
+
+        private void Progress(object sender, ProgressChangedEventArgs e) { _progress.Add(e.ProgressPercentage); }
+
+        private void Completed(object sender, RunWorkerCompletedEventArgs e) { _completed.Add(e); }
+
+        /// <summary>Asserts that the server holds the local file byte for byte and that the upload reported its end.</summary>
+        private void AssertArrived(string aKind, string aFileName)
+        {
+            Assert.Equal(File.ReadAllBytes(aFileName), File.ReadAllBytes(Path.Combine(_server.UploadFolder, aKind, Path.GetFileName(aFileName))));
+            Assert.Equal(100, _progress.Last());
+            Assert.Null(Assert.Single(_completed).Error);
+        }
+
+        [Fact]
+        public void AddInfosComeFromTheServer()
+        {
+            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => new AddInfoMethods().GetAddInfosAsync(ServerFixture.Admin, s));
+
+            Assert.Null(vArgs.Error);
+            AddInfoReport vReport = Assert.Single((AddInfoReportList)vArgs.Result);
+            Assert.Equal(new[] { 501, 601, 701 }, new[] { vReport.InquiryKey, vReport.CredentialKey, vReport.AddInfoKey });
+        }
+
+        [Fact]
+        public void AddInfoFileIsUploaded()
+        {
+            AddInfoMethods vMethods = new AddInfoMethods();
+            AddInfoFile vFile = vMethods.CreateAddInfoFile(new AddInfoReport() { ClientKey = 1, InquiryKey = 501, AddInfoKey = 701 }, Path.Combine(_t.Dir, "report.ksa"), AddInfoMode.Open);
+            vMethods.AddDocument(vFile, _t.File("letter.txt", "Dear sir"));
+            vMethods.Save(vFile);
+            vMethods.Close(vFile);
+
+            vMethods.TransmitAddInfo(ServerFixture.Admin, vFile, Progress, Completed);
+
+            AssertArrived("KSA", vFile.FileName);
+        }
+
+        [Fact]
+        public void AfisRequestFileIsUploaded()
+        {
+            AfisRequestMethods vMethods = new AfisRequestMethods();
+            AFISRequest vRequest = vMethods.New();
+            vRequest.FirstNames = "Ann";
+            vRequest.Surname = "Smith";
+            vRequest.Identifier = "8001015009087";
+            vRequest.Location = _t.Location;
+            vMethods.Save(ref vRequest, null);
+            vMethods.Close(vRequest);
+
+            vMethods.TransmitFingerprint(ServerFixture.Admin, vRequest, Progress, Completed);
+
+            AssertArrived("KSF", ((AfisFileRequest)vRequest).Filename);
+        }
+
+        /// <summary>One part of a file as the FileTransfer operations take it.</summary>
+        private static string Part(string aFileName, long aOffset, byte[] aData)
+        {
+            ArgumentListXml vArguments = new ArgumentListXml();
+            vArguments.ArgumentList.Add(new Argument() { Name = "FileName", Value = Path.GetFileName(aFileName) });
+            vArguments.ArgumentList.Add(new Argument() { Name = "Offset", Value = aOffset.ToString() });
+            vArguments.ArgumentList.Add(new Argument() { Name = "Data", Value = Convert.ToBase64String(aData ?? new byte[0]) });
+            return XmlUtilities.SerializeToXml(vArguments, typeof(ArgumentListXml));
+        }
+
+        private static long Size(string aReply)
+        {
+            return long.Parse(((ArgumentListXml)XmlUtilities.DeserializeFromXml(aReply, typeof(ArgumentListXml))).ArgumentList.ArgumentByName("FileSize").Value);
+        }
+
+        [Fact]
+        public void RequestAndKsdFilesAreUploadedAndResumed()
+        {
+            FileTransfer vProxy = new FileTransfer();
+            string vLogon = XmlUtilities.SerializeToXml(new LogonXml(ServerFixture.Admin), typeof(LogonXml));
+            Assert.False(String.IsNullOrEmpty(vProxy.GetGreeting()));
+
+            // A request file whose first half reached the server before the upload broke off.
+            string vFileName = Path.Combine(_t.Dir, "sent.branerex");
+            new RequestData().SaveRequestToFile(new Request() { Surname = "Sent" }, vFileName);
+            byte[] vBytes = File.ReadAllBytes(vFileName);
+            vProxy.UploadBRANEREX(vLogon, Part(vFileName, 0, vBytes.Take(vBytes.Length / 2).ToArray()));
+            Assert.Equal(vBytes.Length / 2, Size(vProxy.GetFileSize(vLogon, Part(vFileName, 0, null))));
+
+            TransferFileWrapper vWrapper = new TransferFileWrapper();
+            vWrapper.ProgressChanged += Progress;
+            vWrapper.WorkerCompleted += Completed;
+            vWrapper.StartUploadSync(TransferFileWrapper.UploadType.Request, ServerFixture.Admin, -1, -1, -1, -1, -1, vFileName);
+            AssertArrived("BRANEREX", vFileName);
+
+            // .ksd files are reached through the proxy only.
+            string vKsd = Path.Combine(_t.Dir, "data.ksd");
+            Assert.Equal(0, Size(vProxy.GetFileSizeKSD(vLogon, Part(vKsd, 0, null))));
+            vProxy.UploadKSD(vLogon, Part(vKsd, 0, vBytes));
+            Assert.Equal(vBytes.Length, Size(vProxy.GetFileSizeKSD(vLogon, Part(vKsd, 0, null))));
+        }
+    }
+}
