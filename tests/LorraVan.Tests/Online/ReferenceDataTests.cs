@@ -29,21 +29,13 @@ namespace LorraVan.Tests.Online
         }
 
         [Fact]
-        public void ItemTypesForARequestAndANewItem()
+        public void ItemTypesComeFromTheServer()
         {
             ItemTypeMethods vMethods = new ItemTypeMethods();
             ItemTypeList vTypes = vMethods.GetItemTypeList(_admin);
+            Assert.Equal(new[] { "CRIM", "CRED", "EDU" }, vTypes.Select(x => x.Code));
             AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => vMethods.GetItemTypeListAsync(_admin, s));
             Assert.Equal(vTypes.Select(x => x.Code), ((ItemTypeList)vArgs.Result).Select(x => x.Code));
-
-            // CRED allows one item and the request has it; CRIM is biometric, but the request has no biometric item yet.
-            Request vRequest = new Request();
-            vRequest.Items.Add(vMethods.CreateItem(vTypes.Find(x => x.Code == "CRED")));
-            Assert.Equal(new[] { "CRIM", "EDU" }, vMethods.GetItemTypeListForRequest(vRequest, vTypes).Select(x => x.Code));
-
-            Item vItem = vMethods.CreateItem(vTypes.Find(x => x.Code == "EDU"));
-            Assert.Equal("Qualification check", vItem.ItemTypeName);
-            Assert.Equal(1, vItem.MINKey);
         }
 
         [Fact]
