@@ -19,7 +19,8 @@ namespace LorraVan.Example
 
             Console.WriteLine("Client tree:");
             ClientList clients = new ClientMethods().GetClientList(logon);
-            PrintClients(clients, 0, 1);
+            foreach (Client client in clients.FindAll(c => !clients.Exists(p => p.Key == c.ParentKey)))
+                PrintClient(clients, client, 1);
 
             Console.WriteLine("Countries:");
             foreach (Country country in new CountryMethods().GetCountryList(logon))
@@ -49,15 +50,11 @@ namespace LorraVan.Example
             Console.WriteLine("Request submitted: key {0} for {1} {2}", submitted.RequestKey, submitted.FirstNames, submitted.Surname);
         }
 
-        private static void PrintClients(ClientList aClients, int aDepth, int aParentKey)
+        private static void PrintClient(ClientList aClients, Client aClient, int aDepth)
         {
-            foreach (Client client in aClients)
-            {
-                bool top = aDepth == 0 ? !aClients.Exists(c => c.Key == client.ParentKey) : client.ParentKey == aParentKey;
-                if (!top) continue;
-                Console.WriteLine("{0}{1} {2}", new string(' ', 2 + 2 * aDepth), client.Key, client.Name);
-                PrintClients(aClients, aDepth + 1, client.Key);
-            }
+            Console.WriteLine("{0}{1} {2}", new string(' ', 2 * aDepth), aClient.Key, aClient.Name);
+            foreach (Client child in aClients.FindAll(c => c.ParentKey == aClient.Key))
+                PrintClient(aClients, child, aDepth + 1);
         }
     }
 }

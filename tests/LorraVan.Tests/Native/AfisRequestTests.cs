@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using LorraVan.Business;
+using LorraVan.Tests.Online;
 using Weltadex.PCV.Business.AFIS;
 using Xunit;
 
@@ -106,7 +107,7 @@ namespace LorraVan.Tests.Native
             _methods.Close(Filed("Second", vFolder));
             Assert.Equal(2, _methods.GetAFISRequestCount(vFolder));
             Assert.Equal(new[] { "First", "Second" }, _methods.GetAFISRequests(vFolder).Select(r => r.Surname).OrderBy(s => s));
-            AFISRequestlist vList = (AFISRequestlist)TempLocation.Await(s => _methods.GetAFISRequestsAsync(vFolder, s)).Result;
+            AFISRequestlist vList = (AFISRequestlist)ServerFixture.Wait(s => _methods.GetAFISRequestsAsync(vFolder, s)).Result;
             Assert.Equal(2, vList.Count);
         }
 

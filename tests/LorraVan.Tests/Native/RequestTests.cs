@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using LorraVan.Business;
+using LorraVan.Tests.Online;
 using Weltadex.PCV.Business.AFIS;
 using Xunit;
 
@@ -135,7 +136,7 @@ namespace LorraVan.Tests.Native
             Assert.Equal(1, _data.GetRequestCount(vSent));
             Assert.Equal("Listed", _data.GetRequests(vSent).Single().Surname);
             Assert.Equal("Listed", _data.GetFileRequests(vSent).Single().Surname);
-            Assert.Equal("Listed", ((RequestList)TempLocation.Await(s => _data.GetRequestsAsync(vSent, s)).Result).Single().Surname);
+            Assert.Equal("Listed", ((RequestList)ServerFixture.Wait(s => _data.GetRequestsAsync(vSent, s)).Result).Single().Surname);
         }
 
         [Fact]

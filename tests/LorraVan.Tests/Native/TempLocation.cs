@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Threading;
 using LorraVan.Business;
-using Xunit;
 
 namespace LorraVan.Tests.Native
 {
@@ -39,25 +37,6 @@ namespace LorraVan.Tests.Native
         public void Dispose()
         {
             Directory.Delete(Dir, true);
-        }
-
-        /// <summary>Starts an async call and waits for the delegate of its AsyncUserState.</summary>
-        public static AsyncCompletedEventArgs Await(Action<AsyncUserState> aStart)
-        {
-            SynchronizationContext vContext = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                AsyncCompletedEventArgs vArgs = null;
-                ManualResetEvent vDone = new ManualResetEvent(false);
-                aStart(new AsyncUserState { Delegate = a => { vArgs = a; vDone.Set(); } });
-                Assert.True(vDone.WaitOne(10000), "no completion");
-                return vArgs;
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(vContext);
-            }
         }
     }
 }
