@@ -6,13 +6,14 @@
  * The payloads are read and written with the library's own XML classes. It starts from a seed data
  * file and keeps what callers send (passwords, agents, notifications, requests, hosted
  * fingerprints, uploaded files) for as long as it runs. Every call but GetGreeting is checked
- * against the seed users: an unknown user or a wrong password gives status -101, which the
- * callers turn into their exceptions; an unknown key or a missing argument gives a non-zero status
- * with a description. It never calls out to any address.
+ * against the seed users: an unknown user or a wrong password gives status -101, and an inactive
+ * user's logon -103, which the callers turn into their exceptions; an unknown key or a missing
+ * argument gives a non-zero status with a description. It never calls out to any address.
  */
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Security;
@@ -28,7 +29,6 @@ namespace LorraVan.Stubs
     {
         private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
         private const string ServiceNamespace = "http://tempuri.org/";
-        private static readonly FieldInfo RequestOfRequestXml = typeof(RequestXml).GetField("_request", BindingFlags.NonPublic | BindingFlags.Instance);
 
         private readonly Seed _seed;
         private readonly string _uploadFolder;
@@ -121,6 +121,8 @@ namespace LorraVan.Stubs
             if (vUser == null || (aOperation != "branerexForgotPassword" && vUser.Password != vLogon.Password))
                 return Fail(-101, "Unknown user or wrong password.");
             ePcvUser vMe = vUser.Profile;
+            if (!vMe.Active && (aOperation == "branerexAuthenticate" || aOperation == "branerexLogin"))
+                return Fail(-103, "The user is not active.");
 
             switch (aOperation)
             {
@@ -252,12 +254,16 @@ namespace LorraVan.Stubs
                 case "branerexGetAFISInput":
                     return Reply(new StatusXml() { Status = Ok() }, new AfisTypeXml() { AfisType = _seed.AfisInput });
                 case "branerexGetAddInfo":
-                    return Reply(new GetAddInfosResultXml() { Status = Ok(), AddInfoReportList = _seed.AddInfos });
+                    {
+                        GetAddInfosResultXml vResult = new GetAddInfosResultXml() { Status = Ok() };
+                        vResult.AddInfoReportList.AddRange(_seed.AddInfos.FindAll(x => InTree(x.ClientKey, vMe.ClientKey)));
+                        return Reply(vResult);
+                    }
 
                 // epcvRequest and the online requests
                 case "branerexPutRequest":
                     {
-                        Request vRequest = (Request)RequestOfRequestXml.GetValue(Read<PutRequestXml>(aArgument).RequestXml);
+                        Request vRequest = Received(Read<PutRequestXml>(aArgument).RequestXml);
                         vRequest.ClientKey = vMe.ClientKey;
                         vRequest.AgentKey = vMe.AgentKey;
                         return Reply(new PutRequestResultXml() { Status = Ok(), Request = Keep(vRequest) });
@@ -280,9 +286,9 @@ namespace LorraVan.Stubs
                         Request vRequest = Find(vKey);
                         if (vRequest == null) return Fail(-1, "Unknown request " + vKey + ".");
                         if (aOperation == "branerexGetRequest")
-                            return Reply(new GetRequestResultXml() { Status = Ok(), ExtReportRequest = Report(vRequest) }, Arguments("XslUrl", _seed.XslUrl));
+                            return Reply(new GetRequestResultXml() { Status = Ok(), ExtReportRequest = Report(vRequest) }, Arguments("XslUrl", _seed.XslUrl), new PutRequestXml(vRequest));
                         if (aOperation == "branerexGetRequestProperties")
-                            return Reply(new StatusXml() { Status = Ok() }, Arguments("RequestKey", vRequest.RequestKey, "FirstNames", vRequest.FirstNames, "Surname", vRequest.Surname, "IdNumber", vRequest.IdNumber, "XslUrl", _seed.XslUrl));
+                            return Reply(new StatusXml() { Status = Ok() }, Arguments("RequestKey", vRequest.RequestKey, "FirstNames", vRequest.FirstNames, "Surname", vRequest.Surname, "IdNumber", vRequest.IdNumber, "XslUrl", _seed.XslUrl), new PutRequestXml(vRequest));
                         if (aOperation == "branerexRequestReport")
                             return vMe.CanRequestReport ? Reply(new RequestPdfReportResultXml() { Status = Ok() }) : Fail(-300, "The user may not request reports.");
                         Request vClone = (Request)XmlUtilities.DeserializeFromXml(XmlUtilities.SerializeToXml(vRequest, typeof(Request)), typeof(Request));
@@ -339,7 +345,9 @@ namespace LorraVan.Stubs
                         string vKind = aOperation.StartsWith("Upload") ? aOperation.Substring("Upload".Length) : aOperation == "GetFileSize" ? "BRANEREX" : aOperation.Substring("GetFileSize".Length);
                         string vFileName = Value(vArguments, "FileName");
                         if (String.IsNullOrEmpty(vFileName)) return Fail(-1, "No FileName argument.");
-                        string vPath = Path.Combine(_uploadFolder, vKind, Path.GetFileName(vFileName));
+                        // Each file is kept under the keys it was sent for, e.g. KSA/1_501_601_1_701/report.ksa.
+                        string vKeys = String.Join("_", new[] { "ClientKey", "InquiryKey", "CredentialKey", "AddInfoTypeKey", "AddInfoKey" }.Select(x => Value(vArguments, x)));
+                        string vPath = Path.Combine(_uploadFolder, vKind, vKeys, Path.GetFileName(vFileName));
                         long vSize = File.Exists(vPath) ? new FileInfo(vPath).Length : 0;
                         if (aOperation.StartsWith("GetFileSize"))
                             return Reply(new StatusXml() { Status = Ok() }, Arguments("FileSize", vSize));
@@ -351,6 +359,55 @@ namespace LorraVan.Stubs
                     }
             }
             return Fail(-1, "Unknown operation " + aOperation + ".");
+        }
+
+        /// <summary>
+        /// A new Request holding all that aSent carries: its fields, its items with their input
+        /// values, its custom fields and prerequisites. The library's wrappers write through to the
+        /// object they wrap, so each value goes from a public property of the sent wrapper to the
+        /// same property of a wrapper around the new object.
+        /// </summary>
+        private static Request Received(RequestXml aSent)
+        {
+            Request vRequest = new Request();
+            CopyValues(aSent, new RequestXml(vRequest));
+            foreach (ItemXml vSentItem in aSent.ItemList)
+            {
+                Item vItem = new Item();
+                CopyValues(vSentItem, new ItemXml(vItem));
+                foreach (ItemInputGroupXML vSentGroup in vSentItem.ItemInputGroupList)
+                {
+                    ItemInputGroup vGroup = new ItemInputGroup();
+                    foreach (ItemInputLineXml vSentLine in vSentGroup.InputLineList)
+                    {
+                        ItemInputLine vLine = new ItemInputLine() { LineNumber = vSentLine.LineNumber };
+                        foreach (ItemAttributeXml vSentAttribute in vSentLine.ItemAttributeList)
+                        {
+                            ItemAttribute vAttribute = new ItemAttribute();
+                            CopyValues(vSentAttribute, new ItemAttributeXml(vAttribute));
+                            vLine.ItemAttributeList.Add(vAttribute);
+                        }
+                        vGroup.InputLineList.Add(vLine);
+                    }
+                    vItem.InputGroupList.Add(vGroup);
+                }
+                vRequest.Items.Add(vItem);
+            }
+            vRequest.CustomFieldList.AddRange(aSent.CustomFields);
+            vRequest.PrerequisiteGroupList.AddRange(aSent.PrerequisiteGroupList);
+            vRequest.PrerequisiteImageList.AddRange(aSent.PrerequisiteImageList);
+            return vRequest;
+        }
+
+        /// <summary>Copies each text or value property that aFrom has set (the lists aside) to aTo, of the same type.</summary>
+        private static void CopyValues(object aFrom, object aTo)
+        {
+            foreach (PropertyInfo vProperty in aFrom.GetType().GetProperties())
+            {
+                object vValue = vProperty.GetValue(aFrom, null);
+                if (vProperty.CanWrite && vValue != null && (vValue is string || vProperty.PropertyType.IsValueType))
+                    vProperty.SetValue(aTo, vValue, null);
+            }
         }
 
         private Request Keep(Request aRequest)

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using LorraVan.Business;
+using LorraVan.Support;
 using LorraVan.Support.Exceptions;
 using Xunit;
 
@@ -28,12 +29,27 @@ namespace LorraVan.Tests.Online
             return Arguments("RequestKey", aRequest.RequestKey.ToString());
         }
 
+        /// <summary>An item of this type with one input line holding aValue.</summary>
+        private static Item Item(string aCode, string aValue)
+        {
+            ItemInputLine vLine = new ItemInputLine() { LineNumber = 1 };
+            vLine.ItemAttributeList.Add(new ItemAttribute() { Index = 1, Value = aValue });
+            Item vItem = new Item() { ItemTypeCode = aCode };
+            vItem.InputGroupList.Add(new ItemInputGroup() { InputLineList = { vLine } });
+            return vItem;
+        }
+
         [Fact]
         public void SubmitRequestGivesTheServersCopy()
         {
-            Request vSync = Submitted("Submitted");
+            Request vSync = _data.SubmitRequest(ServerFixture.Admin, new Request() { FirstNames = "Ann", Surname = "Submitted", Items = { Item("CRIM", "none"), Item("CRED", "ABC Bank") } });
             Assert.True(vSync.RequestKey > 0);
             Assert.Equal(new object[] { "Ann", "Submitted", 10 }, new object[] { vSync.FirstNames, vSync.Surname, vSync.AgentKey });
+
+            // The server keeps the items with their values and gives them back with the request.
+            RequestXml vKept = ((PutRequestXml)XmlUtilities.DeserializeFromXml(_data.GetRequest(ServerFixture.Admin, Key(vSync)), typeof(PutRequestXml))).RequestXml;
+            Assert.Equal(new[] { "CRIM", "CRED" }, vKept.ItemList.Select(x => x.ItemTypeCode));
+            Assert.Equal("ABC Bank", vKept.ItemList[1].ItemInputGroupList[0].InputLineList[0].ItemAttributeList[0].Value);
 
             AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => _data.SubmitRequestAsync(ServerFixture.Admin, new Request() { Surname = "SubmittedAsync" }, s));
             Assert.Null(vArgs.Error);
@@ -91,12 +107,13 @@ namespace LorraVan.Tests.Online
         [Fact]
         public void CloneRequestGivesANewRequestOnTheServer()
         {
-            Request vRequest = Submitted("Cloned");
+            Request vRequest = _data.SubmitRequest(ServerFixture.Admin, new Request() { Surname = "Cloned", Items = { Item("CRED", "ABC Bank") } });
 
             Request vClone = _data.CloneRequest(ServerFixture.Admin, Key(vRequest));
 
             Assert.Equal("Cloned", vClone.Surname);
             Assert.NotEqual(vRequest.RequestKey, vClone.RequestKey);
+            Assert.Equal("ABC Bank", Assert.Single(vClone.Items).InputGroupList[0].InputLineList[0].ItemAttributeList[0].Value);
         }
 
         [Fact]

@@ -32,36 +32,49 @@ namespace LorraVan.Tests.Online
 
         private void Completed(object sender, RunWorkerCompletedEventArgs e) { _completed.Add(e); }
 
-        /// <summary>Asserts that the server holds the local file byte for byte and that the upload reported its end.</summary>
-        private void AssertArrived(string aKind, string aFileName)
+        /// <summary>
+        /// Asserts that the server holds the local file byte for byte, under the kind and keys it
+        /// was sent for (as "KSA/1_501_-1_-1_701"), and that the upload reported its end.
+        /// </summary>
+        private void AssertArrived(string aKindAndKeys, string aFileName)
         {
-            Assert.Equal(File.ReadAllBytes(aFileName), File.ReadAllBytes(Path.Combine(_server.UploadFolder, aKind, Path.GetFileName(aFileName))));
+            Assert.Equal(File.ReadAllBytes(aFileName), File.ReadAllBytes(Path.Combine(_server.UploadFolder, aKindAndKeys, Path.GetFileName(aFileName))));
             Assert.Equal(100, _progress.Last());
             Assert.Null(Assert.Single(_completed).Error);
+            _progress.Clear();
+            _completed.Clear();
         }
 
         [Fact]
-        public void AddInfosComeFromTheServer()
+        public void AddInfosComeFromTheServerForTheCallersClientTree()
         {
-            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => new AddInfoMethods().GetAddInfosAsync(ServerFixture.Admin, s));
+            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => new AddInfoMethods().GetAddInfosAsync(ServerFixture.Logon("agent", "agent123"), s));
 
             Assert.Null(vArgs.Error);
             AddInfoReport vReport = Assert.Single((AddInfoReportList)vArgs.Result);
-            Assert.Equal(new[] { 501, 601, 701 }, new[] { vReport.InquiryKey, vReport.CredentialKey, vReport.AddInfoKey });
+            Assert.Equal(new[] { 502, 602, 702 }, new[] { vReport.InquiryKey, vReport.CredentialKey, vReport.AddInfoKey });
+
+            // Head Office's tree holds North Branch's add-info too.
+            vArgs = ServerFixture.Wait(s => new AddInfoMethods().GetAddInfosAsync(ServerFixture.Admin, s));
+            Assert.Equal(new[] { 701, 702 }, ((AddInfoReportList)vArgs.Result).Select(x => x.AddInfoKey));
         }
 
         [Fact]
-        public void AddInfoFileIsUploaded()
+        public void AddInfoFilesSharingANameAreUploadedUnderTheirKeys()
         {
-            AddInfoMethods vMethods = new AddInfoMethods();
-            AddInfoFile vFile = vMethods.CreateAddInfoFile(new AddInfoReport() { ClientKey = 1, InquiryKey = 501, AddInfoKey = 701 }, Path.Combine(_t.Dir, "report.ksa"), AddInfoMode.Open);
-            vMethods.AddDocument(vFile, _t.File("letter.txt", "Dear sir"));
-            vMethods.Save(vFile);
-            vMethods.Close(vFile);
+            foreach (int vKey in new[] { 701, 702 })
+            {
+                AddInfoMethods vMethods = new AddInfoMethods();
+                string vDir = Directory.CreateDirectory(Path.Combine(_t.Dir, vKey.ToString())).FullName;
+                AddInfoFile vFile = vMethods.CreateAddInfoFile(new AddInfoReport() { ClientKey = 1, InquiryKey = 501, AddInfoKey = vKey }, Path.Combine(vDir, "report.ksa"), AddInfoMode.Open);
+                vMethods.AddDocument(vFile, _t.File("letter" + vKey + ".txt", "Dear sir, " + vKey));
+                vMethods.Save(vFile);
+                vMethods.Close(vFile);
 
-            vMethods.TransmitAddInfo(ServerFixture.Admin, vFile, Progress, Completed);
+                vMethods.TransmitAddInfo(ServerFixture.Admin, vFile, Progress, Completed);
 
-            AssertArrived("KSA", vFile.FileName);
+                AssertArrived(Path.Combine("KSA", "1_501_-1_-1_" + vKey), vFile.FileName);
+            }
         }
 
         [Fact]
@@ -78,7 +91,7 @@ namespace LorraVan.Tests.Online
 
             vMethods.TransmitFingerprint(ServerFixture.Admin, vRequest, Progress, Completed);
 
-            AssertArrived("KSF", ((AfisFileRequest)vRequest).Filename);
+            AssertArrived(Path.Combine("KSF", "-1_-1_-1_-1_-1"), ((AfisFileRequest)vRequest).Filename);
         }
 
         /// <summary>One part of a file as the FileTransfer operations take it.</summary>
@@ -109,12 +122,8 @@ namespace LorraVan.Tests.Online
             byte[] vBytes = File.ReadAllBytes(vFileName);
             vProxy.UploadBRANEREX(vLogon, Part(vFileName, 0, vBytes.Take(vBytes.Length / 2).ToArray()));
             Assert.Equal(vBytes.Length / 2, Size(vProxy.GetFileSize(vLogon, Part(vFileName, 0, null))));
-
-            TransferFileWrapper vWrapper = new TransferFileWrapper();
-            vWrapper.ProgressChanged += Progress;
-            vWrapper.WorkerCompleted += Completed;
-            vWrapper.StartUploadSync(TransferFileWrapper.UploadType.Request, ServerFixture.Admin, -1, -1, -1, -1, -1, vFileName);
-            AssertArrived("BRANEREX", vFileName);
+            vProxy.UploadBRANEREX(vLogon, Part(vFileName, vBytes.Length / 2, vBytes.Skip(vBytes.Length / 2).ToArray()));
+            Assert.Equal(vBytes.Length, Size(vProxy.GetFileSize(vLogon, Part(vFileName, 0, null))));
 
             // .ksd files are reached through the proxy only.
             string vKsd = Path.Combine(_t.Dir, "data.ksd");

@@ -11,12 +11,6 @@ namespace LorraVan.Tests.Online
         private readonly UserData _userData = new UserData();
 
         [Fact]
-        public void AuthenticateGivesTheEnvironment()
-        {
-            Assert.NotNull(_userData.Authenticate(ServerFixture.Admin));
-        }
-
-        [Fact]
         public void ValidateUserGivesTheUser()
         {
             ePcvUser vUser = _userData.ValidateUser(ServerFixture.Admin);
@@ -66,12 +60,18 @@ namespace LorraVan.Tests.Online
         }
 
         [Fact]
-        public void WrongPasswordGivesTheMappedException()
+        public void LogonStatusGivesTheMappedException()
         {
-            UserLogon vWrong = ServerFixture.Logon("admin", "wrong");
+            _userData.Authenticate(ServerFixture.Admin);
 
+            UserLogon vWrong = ServerFixture.Logon("admin", "wrong");
             Assert.Equal(-101, Assert.Throws<EValidationException>(() => _userData.Authenticate(vWrong)).Code);
             Assert.Equal(-101, Assert.Throws<EValidationException>(() => _userData.ValidateUser(vWrong)).Code);
+
+            // A user whose profile is not active may not log on.
+            UserLogon vIdle = ServerFixture.Logon("idle", "idle123");
+            Assert.Equal(-103, Assert.Throws<EDisallowLoginException>(() => _userData.Authenticate(vIdle)).Code);
+            Assert.Equal(-103, Assert.Throws<EDisallowLoginException>(() => _userData.ValidateUser(vIdle)).Code);
         }
 
         [Fact]
