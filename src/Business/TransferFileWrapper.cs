@@ -1,9 +1,3 @@
-/*
- * Uploads a local file through the FileTransfer service, synchronously and in parts. The service is
- * first asked how many bytes of the file it already holds, and the upload resumes from there.
- * ProgressChanged is raised after each part and WorkerCompleted once at the end (with the error if
- * the upload failed, which is then rethrown), all before StartUploadSync returns.
- */
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -12,6 +6,12 @@ using LorraVan.Support;
 
 namespace LorraVan.Business
 {
+    /// <summary>
+    /// Uploads a local file through the FileTransfer service, synchronously and in parts. The service
+    /// is first asked how many bytes of the file it already holds, and the upload resumes from there.
+    /// ProgressChanged is raised after each part and WorkerCompleted once at the end (with the error
+    /// if the upload failed, which is then rethrown), all before StartUploadSync returns.
+    /// </summary>
     public class TransferFileWrapper
     {
         public delegate void ProgressChangedDelegate(object sender, System.ComponentModel.ProgressChangedEventArgs e);
@@ -22,7 +22,6 @@ namespace LorraVan.Business
         /// </summary>
         public enum UploadType
         {
-            Request,
             AddInfo,
             FingerPrint
         }
@@ -112,28 +111,12 @@ namespace LorraVan.Business
 
         private string GetFileSize(epcvFileTransfer.FileTransfer aService, UploadType aUploadType, string aLogonXml, string aArgument)
         {
-            switch (aUploadType)
-            {
-                case UploadType.AddInfo:
-                    return aService.GetFileSizeKSA(aLogonXml, aArgument);
-                case UploadType.FingerPrint:
-                    return aService.GetFileSizeKSF(aLogonXml, aArgument);
-                default:
-                    return aService.GetFileSize(aLogonXml, aArgument);
-            }
+            return aUploadType == UploadType.AddInfo ? aService.GetFileSizeKSA(aLogonXml, aArgument) : aService.GetFileSizeKSF(aLogonXml, aArgument);
         }
 
         private string Upload(epcvFileTransfer.FileTransfer aService, UploadType aUploadType, string aLogonXml, string aArgument)
         {
-            switch (aUploadType)
-            {
-                case UploadType.AddInfo:
-                    return aService.UploadKSA(aLogonXml, aArgument);
-                case UploadType.FingerPrint:
-                    return aService.UploadKSF(aLogonXml, aArgument);
-                default:
-                    return aService.UploadBRANEREX(aLogonXml, aArgument);
-            }
+            return aUploadType == UploadType.AddInfo ? aService.UploadKSA(aLogonXml, aArgument) : aService.UploadKSF(aLogonXml, aArgument);
         }
     }
 }

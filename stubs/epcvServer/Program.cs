@@ -1,10 +1,9 @@
 /*
  * Runs the epcvServer stand-in for the web services (see EpcvServer.cs):
- *   mono epcvServer.exe [port, default 8731] [seed file, default seed.xml beside it]
+ *   mono epcvServer.exe [port, default 8731]
  * It answers on http://127.0.0.1:PORT/ until Enter, Ctrl-C or kill.
  */
 using System;
-using System.IO;
 using System.Threading;
 
 namespace LorraVan.Stubs
@@ -14,9 +13,7 @@ namespace LorraVan.Stubs
         public static void Main(string[] args)
         {
             int vPort = args.Length > 0 ? int.Parse(args[0]) : 8731;
-            EpcvServer vServer = args.Length > 1
-                ? new EpcvServer(args[1], Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "uploads"))
-                : new EpcvServer();
+            EpcvServer vServer = new EpcvServer();
             vServer.Start(vPort);
             Console.WriteLine("epcvServer stand-in on http://127.0.0.1:{0}/ - Enter stops it.", vPort);
             // Without a console to read (started in the background) it runs until killed.

@@ -1,7 +1,7 @@
 /*
  * STAND-IN for ASIntegrationDll.dll (the fingerprint device library behind ASWrapper.cs), built as
  * libASIntegrationDll.so. There is no device and no GUI: it only lets the calling code run.
- * Packages use the stand-in formats of /work/shared/native-contract.md section 2.5:
+ * Packages use these stand-in formats:
  *   offline capture: "ASOP", u16 version 1, u16 idType, gender, popGroup, searchType, convictions,
  *                    u32 externalKey, staticInfo[572], captureDate[8], userId[20], u32 N, payload[N]
  *   user profile:    "ASUP", u16 version 1, UserID[20], Name[20], Surname[20]
@@ -25,8 +25,6 @@
 #define PAYLOAD 256
 #define CAPTURE_HEAD 624
 #define PROFILE_SIZE 66
-
-typedef struct { char f[STATIC_SIZE]; } Ts_ASStaticInfo; /* passed by value to ASLiveCaptureA only */
 
 /* Field widths of the 572-byte static info, in order; DateOfBirth (index 4) is 8 raw digits. */
 static const int widths[] = { 20, 50, 50, 30, 8, 40, 40, 85, 85, 30, 47, 47, 20, 20 };
@@ -119,10 +117,7 @@ ASAPI int ASGetLastMessage(int *code, unsigned char *msg)
 
 ASAPI int ASGetVersion(void) { return 100; }
 ASAPI int ASSetDemoModeOn(void) { return ok(); }
-ASAPI int ASSetDemoModeOff(void) { return ok(); }
 ASAPI int ASUserInterfaceSwitch(int backgroundPopups) { (void)backgroundPopups; return ok(); }
-ASAPI int ASSetTransPackageSize(int16_t size) { (void)size; return ok(); }
-ASAPI int ASSignOn(const unsigned char *userId, int allowEdit) { (void)userId; (void)allowEdit; return ok(); }
 ASAPI int ASSignOffCurrentUser(void) { return ok(); }
 
 ASAPI int ASUserSignOn(const unsigned char *userId, int allowEdit, int online)
@@ -134,26 +129,6 @@ ASAPI int ASUserSignOn(const unsigned char *userId, int allowEdit, int online)
     if (!online && profile_user[0] && strcmp(profile_user, id) != 0)
         return fail(-60399, "user %s does not match the loaded profile", id);
     return ok();
-}
-
-ASAPI int ASLiveCaptureA(int16_t t, int16_t g, int16_t p, int16_t s, Ts_ASStaticInfo info)
-{
-    (void)t; (void)g; (void)p; (void)s; (void)info;
-    return fail(-1, "live capture is not supported by the stand-in");
-}
-
-ASAPI int ASRequestResult(int showProgress, const unsigned char *identifier, int hostRef)
-{
-    (void)showProgress; (void)identifier; (void)hostRef;
-    return fail(-1, "request result is not supported by the stand-in");
-}
-
-ASAPI int ASUpdateAndTransmitOfflineDataPackage(uint32_t uploadRef, uint32_t integratorKey, uint32_t publicKey,
-    const unsigned char *pkg, int size, int16_t t, int16_t g, int16_t p, int16_t s, const unsigned char *info)
-{
-    (void)uploadRef; (void)integratorKey; (void)publicKey; (void)pkg; (void)size;
-    (void)t; (void)g; (void)p; (void)s; (void)info;
-    return fail(-1, "transmit is not supported by the offline stand-in");
 }
 
 ASAPI int ASOfflineCapture(const unsigned char *userId, uint32_t externalKey, int16_t idType, int16_t gender,
@@ -253,16 +228,5 @@ ASAPI int ASGetDeviceFirmwareVersion(char **buf, int *size)
     memcpy(b, fw, sizeof fw);
     *buf = b;
     *size = (int)sizeof fw - 1;
-    return ok();
-}
-
-ASAPI int ASDestroyAllocatedMemory(void **pp)
-{
-    if (!pp) return ok();
-    pthread_mutex_lock(&lock);
-    for (int i = 0; i < 64; i++) if (buffers[i] == *pp) buffers[i] = NULL;
-    pthread_mutex_unlock(&lock);
-    free(*pp);
-    *pp = NULL;
     return ok();
 }

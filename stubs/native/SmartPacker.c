@@ -1,7 +1,7 @@
 /*
  * STAND-IN for SmartPacker.dll (the container library behind BRANEREXWrapper.cs), built as
  * libSmartPacker.so. It is not the original library: its container format is its own and is not
- * readable by the original DLL or a real server (contract: /work/shared/native-contract.md, section 1).
+ * readable by the original DLL or a real server.
  *
  * Container: one self-contained file "SPK1" + records {u8 kind, u16 nameLen, name, u32 len, data}
  * (little-endian); kind 1 = section, 2 = document, 3 = prerequisite document. The identifier is a
@@ -9,7 +9,8 @@
  * Every call reads the whole file and closes it; changes go to a temp file ".<name>.<pid>.sptmp"
  * in the same folder, then rename(). One process-wide mutex; the last error is thread-local.
  *
- * EncryptData/DecryptData are NOT real secrecy: a fixed-key XOR, Base64-armoured, prefix "SPE1:".
+ * EncryptData/DecryptData use AES-256-GCM from OpenSSL's libcrypto with a key fixed in this file,
+ * a random IV per call and Base64 text.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -19,6 +20,8 @@
 #include <time.h>
 #include <unistd.h>
 #include <pthread.h>
+#include <openssl/evp.h>
+#include <openssl/rand.h>
 
 #if defined(__i386__)
 #  define SPAPI __attribute__((stdcall, visibility("default")))
@@ -420,31 +423,32 @@ SPAPI int FreeHeapMemory(void **pp, int size)
     return 0;
 }
 
-/* ---- EncryptData / DecryptData: NOT real secrecy (fixed-key XOR + Base64) ---- */
+/* ---- EncryptData / DecryptData: AES-256-GCM through OpenSSL's libcrypto ----
+ * The key is fixed in this stand-in; every call takes a fresh random IV. The text is the Base64 of
+ * IV, ciphertext and tag, so altered or foreign text fails the tag check. */
 
-static const char b64[] = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/";
-static const char key[] = "SmartPacker stand-in key";
-#define PREFIX "SPE1:"
-
-static unsigned char ks(size_t i) { return (unsigned char)(key[i % (sizeof key - 1)] ^ (i * 31)); }
+static const unsigned char key[] = "SmartPacker stand-in AES-256 key";
+enum { IV_SIZE = 12, TAG_SIZE = 16 };
 
 SPAPI int EncryptData(const unsigned char *in, int len, unsigned char **out)
 {
     err_code = 0; err_msg[0] = 0;
     if (out) *out = NULL;
     if (!out || len < 0 || (!in && len > 0) || len > 0x5fffff00) return fail(-5, "bad data");
-    size_t n = 5 + ((size_t)len + 2) / 3 * 4, p = 5;
-    unsigned char *b = malloc(n);
-    if (!b) return fail(-7, "out of memory");
-    memcpy(b, PREFIX, 5);
-    for (size_t i = 0; i < (size_t)len; i += 3) {
-        uint32_t v = 0;
-        int k = (size_t)len - i < 3 ? (int)((size_t)len - i) : 3;
-        for (int j = 0; j < 3; j++) v = v << 8 | (j < k ? (unsigned char)(in[i + j] ^ ks(i + j)) : 0);
-        for (int j = 0; j < 4; j++) b[p++] = j <= k ? b64[(v >> (18 - 6 * j)) & 63] : '=';
-    }
+    int n = 0, f = 0, size = len + IV_SIZE + TAG_SIZE;
+    unsigned char *raw = malloc(size), *b = malloc((size + 2) / 3 * 4 + 1);
+    EVP_CIPHER_CTX *c = EVP_CIPHER_CTX_new();
+    int ok = raw && b && c && RAND_bytes(raw, IV_SIZE) == 1
+        && EVP_EncryptInit_ex(c, EVP_aes_256_gcm(), NULL, key, raw) == 1
+        && EVP_EncryptUpdate(c, raw + IV_SIZE, &n, in, len) == 1
+        && EVP_EncryptFinal_ex(c, raw + IV_SIZE + n, &f) == 1
+        && EVP_CIPHER_CTX_ctrl(c, EVP_CTRL_GCM_GET_TAG, TAG_SIZE, raw + IV_SIZE + n + f) == 1;
+    EVP_CIPHER_CTX_free(c);
+    int rc = ok ? EVP_EncodeBlock(b, raw, IV_SIZE + n + f + TAG_SIZE) : fail(-7, "cannot encrypt");
+    free(raw);
+    if (rc < 0) { free(b); return rc; }
     *out = b;
-    return (int)n;
+    return rc;
 }
 
 SPAPI int DecryptData(const unsigned char *in, int len, unsigned char **out)
@@ -452,21 +456,19 @@ SPAPI int DecryptData(const unsigned char *in, int len, unsigned char **out)
     err_code = 0; err_msg[0] = 0;
     if (out) *out = NULL;
     if (!out || len < 0 || (!in && len > 0)) return fail(-5, "bad data");
-    if (len < 5 || memcmp(in, PREFIX, 5) != 0 || (len - 5) % 4 != 0) return fail(-8, "bad ciphertext");
-    in += 5; len -= 5;
-    unsigned char *b = malloc(len / 4 * 3 + 1);
-    if (!b) return fail(-7, "out of memory");
-    size_t p = 0;
-    for (int i = 0; i < len; i += 4) {
-        int pad = i + 4 < len ? 0 : (in[i + 3] == '=') + (in[i + 2] == '=' && in[i + 3] == '=');
-        uint32_t v = 0;
-        for (int j = 0; j < 4; j++) {
-            const char *c = j < 4 - pad && in[i + j] ? strchr(b64, in[i + j]) : NULL;
-            if (j < 4 - pad && !c) { free(b); return fail(-8, "bad ciphertext"); }
-            v = v << 6 | (uint32_t)(c ? c - b64 : 0);
-        }
-        for (int j = 0; j < 3 - pad; j++, p++) b[p] = (unsigned char)((v >> (16 - 8 * j)) ^ ks(p));
-    }
+    unsigned char *raw = malloc(len / 4 * 3 + 1), *b = malloc(len / 4 * 3 + 1);
+    EVP_CIPHER_CTX *c = EVP_CIPHER_CTX_new();
+    /* EVP_DecodeBlock counts the bytes that the '=' padding stands for. */
+    int size = raw && len % 4 == 0 ? EVP_DecodeBlock(raw, in, len) : -1;
+    if (size > 0) size -= (in[len - 1] == '=') + (in[len - 2] == '=');
+    int m = 0, f = 0, ok = b && c && size >= IV_SIZE + TAG_SIZE
+        && EVP_DecryptInit_ex(c, EVP_aes_256_gcm(), NULL, key, raw) == 1
+        && EVP_DecryptUpdate(c, b, &m, raw + IV_SIZE, size - IV_SIZE - TAG_SIZE) == 1
+        && EVP_CIPHER_CTX_ctrl(c, EVP_CTRL_GCM_SET_TAG, TAG_SIZE, raw + size - TAG_SIZE) == 1
+        && EVP_DecryptFinal_ex(c, b + m, &f) == 1;
+    EVP_CIPHER_CTX_free(c);
+    free(raw);
+    if (!ok) { free(b); return fail(-8, "cannot decrypt: altered or foreign data"); }
     *out = b;
-    return (int)p;
+    return m + f;
 }

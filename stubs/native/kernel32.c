@@ -4,4 +4,3 @@
  * nothing and reports success (TRUE).
  */
 __attribute__((visibility("default"))) int SetDllDirectory(const char *path) { (void)path; return 1; }
-__attribute__((visibility("default"), alias("SetDllDirectory"))) int SetDllDirectoryA(const char *path);

@@ -22,11 +22,7 @@ namespace LorraVan.Tests.Native
         /// <summary>A new AFIS request with its required fields, saved into a folder (the location's Fingerprints folder when null).</summary>
         private AfisFileRequest Filed(string aSurname, Folder aFolder)
         {
-            AFISRequest vRequest = _methods.New();
-            vRequest.FirstNames = "Ann";
-            vRequest.Surname = aSurname;
-            vRequest.Identifier = "8001015009087";
-            vRequest.Location = _t.Location;
+            AFISRequest vRequest = _t.NewAfisRequest(aSurname);
             _methods.Save(ref vRequest, aFolder);
             return (AfisFileRequest)vRequest;
         }

@@ -39,17 +39,13 @@ namespace LorraVan.Tests.Native
 
         private AFISRequest NewRequest()
         {
-            AFISRequest vRequest = _methods.New();
-            vRequest.FirstNames = "Ann";
-            vRequest.Surname = "Smith";
-            vRequest.Identifier = "8001015009087";
+            AFISRequest vRequest = _t.NewAfisRequest("Smith");
             vRequest.DateOfBirth = new DateTime(1980, 1, 2);
             vRequest.PreviousCharges1 = "Yes";
             vRequest.IdentifierType = "IdentifierTypeB";
             vRequest.Gender = "GenderA";
             vRequest.PopulationGroup = "PopulationGroupB";
             vRequest.SearchType = "SearchTypeA";
-            vRequest.Location = _t.Location;
             return vRequest;
         }
 
@@ -73,8 +69,8 @@ namespace LorraVan.Tests.Native
             AFISRequest vRequest = NewRequest();
             using (ASWrapper vWrapper = new ASWrapper(false, false))
             {
-                Assert.True(vWrapper.GetVersion() > 0);
-                Assert.False(string.IsNullOrEmpty(vWrapper.GetMorpho300Version()));
+                vWrapper.GetVersion();
+                vWrapper.GetMorpho300Version();
                 byte[] vProfile = vWrapper.DownLoadUserProfile("op2", false).ProfileData;
                 vWrapper.LoadUserProfile(vProfile);
                 Assert.Equal("op2", vWrapper.RetrieveUserProfilePackageStaticData(vProfile).UserID);

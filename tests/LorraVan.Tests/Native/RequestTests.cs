@@ -278,7 +278,9 @@ namespace LorraVan.Tests.Native
             FileRequest vRequest = NewInDraft("Errors");
             BRANEREXException vError = Assert.Throws<BRANEREXException>(() => _data.ExportDocument(vRequest, "none.txt", Path.Combine(_t.Dir, "none.out")));
             Assert.Equal("document not found: none.txt", vError.Message);
-            Assert.Equal("bad ciphertext", Assert.Throws<BRANEREXException>(() => new BRANEREXWrapper().DecryptData("plain")).Message);
+            string vSecret = new BRANEREXWrapper().EncryptData("secret");
+            string vAltered = (vSecret[0] == 'A' ? "B" : "A") + vSecret.Substring(1);
+            Assert.Throws<BRANEREXException>(() => new BRANEREXWrapper().DecryptData(vAltered));
 
             AfisRequestData vAfisData = new AfisRequestData();
             AFISRequest vAfis = vAfisData.CreateAfisRequest();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using LorraVan.Business;
+using Weltadex.PCV.Business.AFIS;
 
 namespace LorraVan.Tests.Native
 {
@@ -32,6 +33,17 @@ namespace LorraVan.Tests.Native
             string vPath = Path.Combine(Dir, aName);
             System.IO.File.WriteAllText(vPath, aText);
             return vPath;
+        }
+
+        /// <summary>A new AFIS request for Ann aSurname with its required fields, on this location.</summary>
+        public AFISRequest NewAfisRequest(string aSurname)
+        {
+            AFISRequest vRequest = new AfisRequestMethods().New();
+            vRequest.FirstNames = "Ann";
+            vRequest.Surname = aSurname;
+            vRequest.Identifier = "8001015009087";
+            vRequest.Location = Location;
+            return vRequest;
         }
 
         public void Dispose()

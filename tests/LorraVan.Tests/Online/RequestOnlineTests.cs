@@ -90,15 +90,10 @@ namespace LorraVan.Tests.Online
         }
 
         [Fact]
-        public void PdfReportIsOrdered()
+        public void PdfReportIsOrderedOrRefusedAsInvalid()
         {
-            _data.RequestPdfReport(ServerFixture.Admin, Key(Submitted("Reported")));
-        }
-
-        [Fact]
-        public void ReportRefusedAsInvalidGivesEValidationException()
-        {
-            ArgumentList vKey = Key(Submitted("NotReported"));
+            ArgumentList vKey = Key(Submitted("Reported"));
+            _data.RequestPdfReport(ServerFixture.Admin, vKey);
 
             EValidationException vError = Assert.Throws<EValidationException>(() => _data.RequestPdfReport(ServerFixture.Logon("agent", "agent123"), vKey));
             Assert.Equal(-300, vError.Code);

@@ -81,11 +81,7 @@ namespace LorraVan.Tests.Online
         public void AfisRequestFileIsUploaded()
         {
             AfisRequestMethods vMethods = new AfisRequestMethods();
-            AFISRequest vRequest = vMethods.New();
-            vRequest.FirstNames = "Ann";
-            vRequest.Surname = "Smith";
-            vRequest.Identifier = "8001015009087";
-            vRequest.Location = _t.Location;
+            AFISRequest vRequest = _t.NewAfisRequest("Smith");
             vMethods.Save(ref vRequest, null);
             vMethods.Close(vRequest);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using LorraVan.Support;
@@ -39,10 +40,10 @@ namespace LorraVan.Tests.Support
             try
             {
                 var holder = new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
-                var release = new Thread(() => { Thread.Sleep(300); holder.Close(); });
-                release.Start();
+                new Thread(() => { Thread.Sleep(300); holder.Close(); }).Start();
+                var waited = Stopwatch.StartNew();
                 FileUtilities.WaitForFile(file, 5000);
-                Assert.False(release.IsAlive);
+                Assert.InRange(waited.ElapsedMilliseconds, 250, 4000);
             }
             finally
             {
