@@ -15,13 +15,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Security;
 using System.Text;
 using System.Threading;
 using System.Xml;
 using LorraVan.Business;
 using LorraVan.Support;
+using LorraVan.Support.Extensions;
 
 namespace LorraVan.Stubs
 {
@@ -364,17 +364,18 @@ namespace LorraVan.Stubs
         /// <summary>
         /// A new Request holding all that aSent carries: its fields, its items with their input
         /// values, its custom fields and prerequisites. The library's wrappers write through to the
-        /// object they wrap, so each value goes from a public property of the sent wrapper to the
-        /// same property of a wrapper around the new object.
+        /// object they wrap, so Assign takes the public properties of the sent wrapper into a
+        /// wrapper around the new object; the prerequisite lists are the request's own, the item and
+        /// custom field lists the wrapper's.
         /// </summary>
         private static Request Received(RequestXml aSent)
         {
             Request vRequest = new Request();
-            CopyValues(aSent, new RequestXml(vRequest));
+            new RequestXml(vRequest).Assign(aSent);
             foreach (ItemXml vSentItem in aSent.ItemList)
             {
                 Item vItem = new Item();
-                CopyValues(vSentItem, new ItemXml(vItem));
+                new ItemXml(vItem).Assign(vSentItem);
                 foreach (ItemInputGroupXML vSentGroup in vSentItem.ItemInputGroupList)
                 {
                     ItemInputGroup vGroup = new ItemInputGroup();
@@ -384,7 +385,7 @@ namespace LorraVan.Stubs
                         foreach (ItemAttributeXml vSentAttribute in vSentLine.ItemAttributeList)
                         {
                             ItemAttribute vAttribute = new ItemAttribute();
-                            CopyValues(vSentAttribute, new ItemAttributeXml(vAttribute));
+                            new ItemAttributeXml(vAttribute).Assign(vSentAttribute);
                             vLine.ItemAttributeList.Add(vAttribute);
                         }
                         vGroup.InputLineList.Add(vLine);
@@ -394,20 +395,7 @@ namespace LorraVan.Stubs
                 vRequest.Items.Add(vItem);
             }
             vRequest.CustomFieldList.AddRange(aSent.CustomFields);
-            vRequest.PrerequisiteGroupList.AddRange(aSent.PrerequisiteGroupList);
-            vRequest.PrerequisiteImageList.AddRange(aSent.PrerequisiteImageList);
             return vRequest;
-        }
-
-        /// <summary>Copies each text or value property that aFrom has set (the lists aside) to aTo, of the same type.</summary>
-        private static void CopyValues(object aFrom, object aTo)
-        {
-            foreach (PropertyInfo vProperty in aFrom.GetType().GetProperties())
-            {
-                object vValue = vProperty.GetValue(aFrom, null);
-                if (vProperty.CanWrite && vValue != null && (vValue is string || vProperty.PropertyType.IsValueType))
-                    vProperty.SetValue(aTo, vValue, null);
-            }
         }
 
         private Request Keep(Request aRequest)
