@@ -13,10 +13,10 @@ namespace LorraVan.Tests.Online
     {
         private readonly RequestData _data = new RequestData();
 
-        /// <summary>Submits a new request for a person of this surname and gives the server's copy.</summary>
-        private Request Submitted(string aSurname, string aIdNumber = null)
+        /// <summary>Submits a new request for a person of this surname, with these items, and gives the server's copy.</summary>
+        private Request Submitted(string aSurname, string aIdNumber = null, params Item[] aItems)
         {
-            return _data.SubmitRequest(ServerFixture.Admin, new Request() { FirstNames = "Ann", Surname = aSurname, IdNumber = aIdNumber });
+            return _data.SubmitRequest(ServerFixture.Admin, new Request() { FirstNames = "Ann", Surname = aSurname, IdNumber = aIdNumber, Items = aItems.ToList() });
         }
 
         private static ArgumentList Arguments(string aName, string aValue)
@@ -42,7 +42,7 @@ namespace LorraVan.Tests.Online
         [Fact]
         public void SubmitRequestGivesTheServersCopy()
         {
-            Request vSync = _data.SubmitRequest(ServerFixture.Admin, new Request() { FirstNames = "Ann", Surname = "Submitted", Items = { Item("CRIM", "none"), Item("CRED", "ABC Bank") } });
+            Request vSync = Submitted("Submitted", null, Item("CRIM", "none"), Item("CRED", "ABC Bank"));
             Assert.True(vSync.RequestKey > 0);
             Assert.Equal(new object[] { "Ann", "Submitted", 10 }, new object[] { vSync.FirstNames, vSync.Surname, vSync.AgentKey });
 
@@ -102,7 +102,7 @@ namespace LorraVan.Tests.Online
         [Fact]
         public void CloneRequestGivesANewRequestOnTheServer()
         {
-            Request vRequest = _data.SubmitRequest(ServerFixture.Admin, new Request() { Surname = "Cloned", Items = { Item("CRED", "ABC Bank") } });
+            Request vRequest = Submitted("Cloned", null, Item("CRED", "ABC Bank"));
 
             Request vClone = _data.CloneRequest(ServerFixture.Admin, Key(vRequest));
 
