@@ -106,11 +106,11 @@ namespace LorraVan.Business
 				vAddInfoFile.Assign(aAddInfoReport);
 			}
 			
-			// The file is written before FileName and TempFileName are set, because Open and
-			// GetFileSize read those properties.
-			SaveAddInfoToFile(vAddInfoFile, vFileName);
+			// FileName and TempFileName are set before the file is written, because GetFileSize
+			// reads them for the new object's FileSize.
 			vAddInfoFile.FileName = vFileName;
 			vAddInfoFile.TempFileName = vFileName;
+			SaveAddInfoToFile(vAddInfoFile, vFileName);
 			
 			if (aMode == AddInfoMode.Open) Open(vAddInfoFile);
 

@@ -465,9 +465,10 @@ namespace LorraVan.Business
 
         public void GetAFISRequestsAsync(Folder aFolder, AsyncUserState aUserState)
         {
+            // A call while a listing runs is refused before any handler is attached, so every run
+            // has exactly one subscription; the handlers remove themselves when they run.
+            if (_backgroundWorker.IsBusy) throw new InvalidOperationException("A listing of requests is still running.");
             _asyncUserState = aUserState;
-            // Handlers are attached on each call and remove themselves when they run, so every run
-            // has exactly one subscription.
             _backgroundWorker.DoWork += new DoWorkEventHandler(_backgroundWorker_DoWork);
             _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_backgroundWorker_RunWorkerCompleted);
             object[] vArguments = new object[2];
@@ -564,9 +565,8 @@ namespace LorraVan.Business
 
         public long GetAFISFileSize(AfisFileRequest aRequest)
         {
-            // Unlike GetFileSize there is no fallback to the original file, so the request must
-            // have a temp name.
-            FileInfo info = new FileInfo(aRequest.TempFileName);
+            // Like GetFileSize, a request without a temp name gives the size of its original file.
+            FileInfo info = new FileInfo(string.IsNullOrEmpty(aRequest.TempFileName) ? aRequest.Filename : aRequest.TempFileName);
             return info.Length;
         }
 

@@ -538,11 +538,12 @@ namespace LorraVan.Business
 				BRANEREXFile.ExportDocument(aFilename, aDocumentName, aExportFilePath);
 			}
 			// Starting the exported path directly relies on the shell's file association for its
-			// extension. The process is not awaited or tracked.
+			// extension. The process is not awaited or tracked; only its handle is released.
 			Process proc = new Process();
             proc.EnableRaisingEvents = false;
 			proc.StartInfo.FileName = aExportFilePath;
 			proc.Start();
+			proc.Dispose();
 		}
 
 		/// <summary>
@@ -1039,6 +1040,7 @@ namespace LorraVan.Business
             proc.EnableRaisingEvents = false;
 			proc.StartInfo.FileName = aExportFilePath;
 			proc.Start();
+			proc.Dispose();
 		}
 
 		/// <summary>

@@ -494,7 +494,7 @@ namespace LorraVan.Business
 		{
 			IntPtr data;
 			// Unlike ReadSection, this read does not wait for the file, and it releases the
-			// returned buffer with FreeCoTaskMem rather than FreeHeapMemory.
+			// returned buffer through FreeHeapMemory like ReadSection.
 			int dataSize = ReadDocument(aFilename, aDocumentName, &data);
 			if (dataSize < 0) ThrowLastError();
 			try
@@ -506,7 +506,7 @@ namespace LorraVan.Business
 			}
 			finally
 			{
-				Marshal.FreeCoTaskMem(data);
+				FreeMemory(&data, dataSize);
 			}
 		}
 
@@ -565,7 +565,7 @@ namespace LorraVan.Business
 		{
 			IntPtr data;
 			// Follows the same pattern as DocumentRead: no wait for the file, and the buffer is
-			// released with FreeCoTaskMem.
+			// released through FreeHeapMemory.
 			int dataSize = ReadPrerequisiteDocument(aFilename, aDocumentName, &data);
 			if (dataSize < 0) ThrowLastError();
 			try
@@ -576,7 +576,7 @@ namespace LorraVan.Business
 			}
 			finally
 			{
-				Marshal.FreeCoTaskMem(data);
+				FreeMemory(&data, dataSize);
 			}
 		}
 

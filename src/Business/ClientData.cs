@@ -175,10 +175,8 @@ namespace LorraVan.Business
             {
                 lArgs.Cancelled = e.Cancelled;
                 lArgs.Error = e.Error;
-                // Unlike the client and country handlers, this one passes the whole AsyncUserState
-                // rather than its Object, so callers of the agent list see a different UserState
-                // shape.
-                lArgs.UserState = lUserState;
+                // Like the client and country handlers, this one passes the AsyncUserState's Object.
+                lArgs.UserState = lUserState.Object;
 
                 if (lArgs.Cancelled || lArgs.Error != null) return;
 

@@ -9,8 +9,7 @@ namespace LorraVan.Business
     /// One attribute of an input line. It extends ItemAttributeLegacy, which already holds the
     /// attribute's Value, Index, Name, Type and table settings, with the SystemCode that
     /// ItemAttributeXml sends. It is cloneable so that copying input groups (ListExtensions.Assign,
-    /// ObjectExtensions.DeepClone) copies the attributes too; DeepClone skips list entries that are
-    /// not ICloneable.
+    /// ObjectExtensions.DeepClone) clones the attributes too.
     /// </summary>
     [Serializable]
     [XmlRootAttribute("ItemAttribute")]

@@ -276,9 +276,9 @@ namespace LorraVan.Business
             // saved main file.
             if (aRequest.Opened) throw new Exception("Cannot clone a open request");
 
-            // The clone is placed beside the source under the first unused name that NewFileName
-            // finds.
-            string vNewFileName = NewFileName(aRequest.Filename, 0);
+            // The clone is placed in the destination folder under the first unused name that
+            // NewFileName finds.
+            string vNewFileName = NewFileName(Path.Combine(new LocationMethods().GetFolderFullPath(aDestination), Path.GetFileName(aRequest.Filename)), 0);
             FileRequest vNewRequest = new FileRequest(vNewFileName);
             
             BRANEREXFile.FileCopy(aRequest.Filename,vNewRequest.Filename);
@@ -510,11 +510,11 @@ namespace LorraVan.Business
         /// <param name="aRequest">The request.</param>
         public void UnlockRequest(Request aRequest)
         {
-            // The lock path is the request's file name with its extension changed to "~branerex";
-            // Path.ChangeExtension adds the dot, so req.branerex gives req.~branerex, the same path
-            // OpenFileRequest uses for a .branerex working copy.
+            // The lock path is the request's file name with "~" put before its extension;
+            // Path.ChangeExtension adds the dot, so req.branerex gives req.~branerex and req.ksf
+            // req.~ksf, the same paths OpenFileRequest uses for the working copy.
             string vLockFile = (aRequest as FileRequest).Filename;
-            vLockFile = Path.ChangeExtension(vLockFile, "~branerex");
+            vLockFile = Path.ChangeExtension(vLockFile, Path.GetExtension(vLockFile).Replace(".", "~"));
             // Deleting only when the file is present makes the call harmless for requests without
             // one.
             if (File.Exists(vLockFile)) File.Delete(vLockFile);
@@ -625,9 +625,11 @@ namespace LorraVan.Business
             // GUID-based name.
             vFilePath = Path.Combine(vFilePath, Path.GetFileName(vRequest.Filename));
 
-            // Copy then delete acts as a move of the main file into the destination folder.
+            // Copy then delete acts as a move of the main file into the destination folder; the
+            // old working copy is deleted too.
             BRANEREXFile.FileCopy((aRequest as FileRequest).Filename, vFilePath);
             BRANEREXFile.FileDelete((aRequest as FileRequest).Filename);
+            BRANEREXFile.FileDelete((aRequest as FileRequest).TempFileName);
 
             // The request is reloaded from its new location and opened, which creates a fresh
             // working copy beside it.
@@ -666,9 +668,10 @@ namespace LorraVan.Business
         public void GetRequestsAsync(Folder aFolder, AsyncUserState aUserState)
         {
             // Handlers are attached on each call and each one detaches itself when it runs, so
-            // they do not pile up across calls. The one shared BackgroundWorker throws
-            // InvalidOperationException from RunWorkerAsync while a previous listing is still
-            // running.
+            // they do not pile up across calls. A call while a previous listing is still running
+            // is refused before any handler is attached.
+            if (_backgroundWorker.IsBusy) throw new InvalidOperationException("A listing of requests is still running.");
+            _asyncUserState = aUserState;
             _backgroundWorker.DoWork += new DoWorkEventHandler(this._backgroundWorker_DoWork);
             _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this._backgroundWorker_RunWorkerCompleted);
             // The argument order is fixed: index 0 holds the folder and index 1 the user state, as
@@ -694,13 +697,13 @@ namespace LorraVan.Business
             _backgroundWorker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this._backgroundWorker_RunWorkerCompleted);
             AsyncCompletedEventArgs vArgs = new AsyncCompletedEventArgs();
             // DoWork stores its result as { list, user state, folder }, so index 1 is the user
-            // state and index 0 the list.
-            AsyncUserState vUserState = (e.Result as object[])[1] as AsyncUserState;
+            // state and index 0 the list. On error e.Result throws, so the stored state is used.
+            AsyncUserState vUserState = e.Error == null ? (e.Result as object[])[1] as AsyncUserState : _asyncUserState;
 
             try
             {
                 // Result is the RequestList built by DoWork.
-                vArgs.Result = (e.Result as object[])[0];
+                if (e.Error == null) vArgs.Result = (e.Result as object[])[0];
                 vArgs.Cancelled = e.Cancelled;
                 vArgs.Error = e.Error;
                 vArgs.UserState = vUserState;
@@ -1638,6 +1641,7 @@ namespace LorraVan.Business
         /// only one folder listing can run at a time per instance.
         /// </summary>
         private BackgroundWorker _backgroundWorker = new BackgroundWorker();
+        private AsyncUserState _asyncUserState = null;
 
         public RequestData()
         {

@@ -1385,12 +1385,7 @@ namespace LorraVan.Business
         #region Private Fields
         private int _clientKey = -1;
         private int _prerequisiteGroupKey = -1;
-        /// <summary>
-        /// Unlike the other keys in these classes, which start at -1, this one starts at 1. A
-        /// Prerequisite that never had its Key set therefore looks like a real key 1, not an unset
-        /// one.
-        /// </summary>
-        private int _key = 1;
+        private int _key = -1;
         private string _text = null;
         private string _prompt = null;
         private bool _completed = false;

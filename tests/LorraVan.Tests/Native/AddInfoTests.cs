@@ -42,6 +42,7 @@ namespace LorraVan.Tests.Native
 
             AddInfoFile vClosed = Create(_t.Dir, 5, AddInfoMode.Close);
             Assert.Equal(new object[] { AddInfoMode.Close, vClosed.FileName, 5 }, new object[] { vClosed.Mode, vClosed.TempFileName, Stored(vClosed).InquiryKey });
+            Assert.Equal(new FileInfo(vClosed.FileName).Length, vClosed.FileSize);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using LorraVan.Business;
 using LorraVan.Tests.Online;
 using Weltadex.PCV.Business.AFIS;
@@ -105,6 +106,25 @@ namespace LorraVan.Tests.Native
             Assert.Equal(new[] { "First", "Second" }, _methods.GetAFISRequests(vFolder).Select(r => r.Surname).OrderBy(s => s));
             AFISRequestlist vList = (AFISRequestlist)ServerFixture.Wait(s => _methods.GetAFISRequestsAsync(vFolder, s)).Result;
             Assert.Equal(2, vList.Count);
+        }
+
+        [Fact]
+        public void ARefusedListingWhileBusyLeavesTheRunningOneCalledOnce()
+        {
+            Folder vFolder = _t.Folder(FolderType.DeletedItems);
+            AfisFileRequest vRequest = Filed("Busy", vFolder);
+            _methods.Close(vRequest);
+            int vCalls = 0;
+            ManualResetEvent vDone = new ManualResetEvent(false);
+            using (new FileStream(vRequest.Filename, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                _methods.GetAFISRequestsAsync(vFolder, new AsyncUserState { Delegate = e => { Interlocked.Increment(ref vCalls); vDone.Set(); } });
+                Assert.Throws<InvalidOperationException>(() => _methods.GetAFISRequestsAsync(vFolder, new AsyncUserState()));
+            }
+            Assert.True(vDone.WaitOne(10000));
+            Thread.Sleep(300);
+            Assert.Equal(1, vCalls);
+            Assert.Equal("Busy", ((AFISRequestlist)ServerFixture.Wait(s => _methods.GetAFISRequestsAsync(vFolder, s)).Result).Single().Surname);
         }
 
         [Fact]

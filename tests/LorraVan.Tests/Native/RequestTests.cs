@@ -115,13 +115,14 @@ namespace LorraVan.Tests.Native
         }
 
         [Fact]
-        public void ClonesAClosedRequestBesideItsFile()
+        public void ClonesAClosedRequestBesideItsFileOrIntoAFolder()
         {
             FileRequest vRequest = NewInDraft("Cloned");
             _data.CloseRequest(vRequest);
             FileRequest vFirst = (FileRequest)_data.CloneRequest(vRequest);
             FileRequest vSecond = (FileRequest)_data.CloneRequest(vRequest, _t.Folder(FolderType.Outbox));
             Assert.Equal(3, new[] { vRequest.Filename, vFirst.Filename, vSecond.Filename }.Where(File.Exists).Distinct().Count());
+            Assert.Equal(_t.PathOf(FolderType.Outbox), Path.GetDirectoryName(vSecond.Filename));
             Assert.Equal(new[] { "Cloned", "Cloned" }, new[] { vFirst.Surname, vSecond.Surname });
         }
 
@@ -137,6 +138,8 @@ namespace LorraVan.Tests.Native
             Assert.Equal("Listed", _data.GetRequests(vSent).Single().Surname);
             Assert.Equal("Listed", _data.GetFileRequests(vSent).Single().Surname);
             Assert.Equal("Listed", ((RequestList)ServerFixture.Wait(s => _data.GetRequestsAsync(vSent, s)).Result).Single().Surname);
+            Folder vMissing = new Folder("Missing", FolderType.Sent, _t.Location, null);
+            Assert.IsType<DirectoryNotFoundException>(ServerFixture.Wait(s => _data.GetRequestsAsync(vMissing, s)).Error);
         }
 
         [Fact]

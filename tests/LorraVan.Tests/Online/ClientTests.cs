@@ -39,8 +39,9 @@ namespace LorraVan.Tests.Online
             Assert.Equal(new[] { 10, 20, 30 }, _clients.GetAgentList(ServerFixture.Admin).Select(x => x.Key));
             Assert.Equal(4, _clients.GetAdministrationAgentList(ServerFixture.Admin).Count);
 
-            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => _clients.GetAgentListAsync(ServerFixture.Logon("agent", "agent123"), s));
+            AsyncCompletedEventArgs vArgs = ServerFixture.Wait(s => { s.Object = "mine"; _clients.GetAgentListAsync(ServerFixture.Logon("agent", "agent123"), s); });
             Assert.Equal(20, Assert.Single((AgentList)vArgs.Result).Key);
+            Assert.Equal("mine", vArgs.UserState);
         }
 
         [Fact]
