@@ -53,7 +53,7 @@ namespace LorraVan.Support
 				XmlDocument doc = new XmlDocument();
 				XmlTextReader reader = new XmlTextReader(asmFile);
 				reader.ProhibitDtd = true;
-				doc.Load( reader );
+				try { doc.Load( reader ); } finally { reader.Close(); }
 				XmlNodeList nodes = doc.GetElementsByTagName("appSettings");
 
 				foreach( XmlNode node in nodes ) 

@@ -11,7 +11,7 @@ namespace LorraVan.Support
 		{
 			FieldInfo fi = e.GetType().GetField(e.ToString());
 
-			DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
+			DescriptionAttribute[] attributes = fi == null ? null : (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
 			if(attributes != null && attributes.Length > 0)
 				return attributes[0].Description;

@@ -83,6 +83,7 @@ namespace LorraVan.Support
 				catch(Exception)
 				{
 					Debug.WriteLine("Heeelloooooooooooo");
+					if (!File.Exists(aFileName)) return;
 				}
 			}
 		}

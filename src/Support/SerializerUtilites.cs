@@ -78,7 +78,7 @@ namespace LorraVan.Support
 				
 				catch (Exception ex)
 				{
-					throw new Exception("BinaryUtilites.LoadFromBinaryFile(): " + ex.Message);
+					throw new Exception("BinaryUtilites.LoadFromBinaryFile(): " + ex.Message, ex);
 				}
 		}
 
@@ -87,18 +87,20 @@ namespace LorraVan.Support
 			if (string.IsNullOrEmpty(aFilename))
 				throw new ArgumentNullException("BinaryUtilites.SaveToBinaryFile(): Filename not specified.");
 
-			if (File.Exists(aFilename))
-				File.Delete(aFilename);
-
 			try
 			{
+				// The object is serialized before the old file is deleted, so a failure keeps it.
+				byte[] bytes = BinaryUtilites.SerializeToBytes(aObject);
+
+				if (File.Exists(aFilename))
+					File.Delete(aFilename);
+
 				FileStream fileStream = File.Open(aFilename, 
 			FileMode.OpenOrCreate,
 			FileAccess.Write,
 			FileShare.None);
 				try
 				{
-					byte[] bytes = BinaryUtilites.SerializeToBytes(aObject);
 					fileStream.Write(bytes, 0, bytes.Length);
 				}
 				finally
@@ -109,7 +111,7 @@ namespace LorraVan.Support
 
 				catch (Exception ex)
 				{
-					throw new Exception("BinaryUtilites.SaveToBinaryFile(): " + ex.Message);
+					throw new Exception("BinaryUtilites.SaveToBinaryFile(): " + ex.Message, ex);
 				}
 		}
 
@@ -387,7 +389,7 @@ namespace LorraVan.Support
 
 			string xml = null;
 
-			FileStream fileStream = new FileStream(aFilename, FileMode.Open);
+			FileStream fileStream = new FileStream(aFilename, FileMode.Open, FileAccess.Read);
 			StreamReader reader = new StreamReader(fileStream);
 
 			try

@@ -166,8 +166,8 @@ namespace LorraVan.Support
 			if ((day < 1) || (day > 31))
 				throw new System.Exception("Day must be a value between 1 and 31");
 
-			// Two digit years below 10 are taken as 20xx, all others as 19xx
-			if ( year < 10 )
+			// Two digit years up to the current year are taken as 20xx, all others as 19xx
+			if ( 2000 + year <= DateTime.Today.Year )
 				year = 2000 + year;
 			else
 				year = 1900 + year;

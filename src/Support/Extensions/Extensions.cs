@@ -50,7 +50,7 @@ namespace LorraVan.Support.Extensions
 				if (type != null)
 				{
 					ICloneable clon = (ICloneable)info1.GetValue(aSource, null);
-					if( clon != null )
+					if( clon != null && info1.CanWrite )
 						info1.SetValue(aTarget, clon.Clone(), null);
 				} 
 				else 
@@ -62,6 +62,12 @@ namespace LorraVan.Support.Extensions
 						if (info1.PropertyType.GetInterface("IList", true) != null)
 						{
 							IList list1 = (IList)info1.GetValue(aTarget, null);
+							if (enumerable == null || object.ReferenceEquals(list1, enumerable)) continue;
+							if (list1 == null)
+							{
+								list1 = (IList)Activator.CreateInstance(enumerable.GetType());
+								info1.SetValue(aTarget, list1, null);
+							}
 							list1.Clear();
 							foreach(object o in enumerable)
 							{
@@ -81,7 +87,7 @@ namespace LorraVan.Support.Extensions
 						{
 							IDictionary list1 = (IDictionary)info1.GetValue(aTarget, null);
 							list1.Clear();
-							foreach( DictionaryEntry de in enumerable )
+							foreach( DictionaryEntry de in (IDictionary)enumerable )
 							{
 								type = de.Value.GetType().GetInterface("ICloneable", true);
 								if (type != null)
@@ -89,6 +95,8 @@ namespace LorraVan.Support.Extensions
 									ICloneable clon = (ICloneable)de.Value;
 									list1.Add(de.Key, clon.Clone());
 								}
+								else
+									list1.Add(de.Key, de.Value);
 							}
 						}
 					}
@@ -100,6 +108,7 @@ namespace LorraVan.Support.Extensions
 
 		public static object DeepClone(this object aSource)
 		{
+			if (aSource is string || aSource.GetType().IsValueType) return aSource;
 			object obj1 = Activator.CreateInstance(aSource.GetType(), null);
 			FieldInfo[] infoArray1 = aSource.GetType().GetFields();
 			int num1 = 0;
@@ -112,14 +121,14 @@ namespace LorraVan.Support.Extensions
 				if (type != null)
 				{
 					clonV = (ICloneable)info1.GetValue(aSource);
-					infoArray1[num1].SetValue(obj1, clonV.Clone());
+					infoArray1[num1].SetValue(obj1, clonV != null ? clonV.Clone() : null);
 				}
 				else
 				{
 					infoArray1[num1].SetValue(obj1, info1.GetValue(aSource));
 				}
 
-				if (info1.FieldType.GetInterface("IEnumerable", true) != null)
+				if (info1.FieldType.GetInterface("IEnumerable", true) != null && info1.GetValue(aSource) != null)
 				{
 					enumerable = (IEnumerable)info1.GetValue(aSource);
 					if (infoArray1[num1].FieldType.GetInterface("IList", true) != null)
@@ -131,14 +140,18 @@ namespace LorraVan.Support.Extensions
 							infoArray1[num1].SetValue(obj1, list1);
 						}
 						list1.Clear();
+						int vIndex = 0;
 						foreach (object o in enumerable)
 						{
 							type = o.GetType().GetInterface("ICloneable", true);
+							object vItem = o;
 							if (type != null)
 							{
 								clonV = (ICloneable)o;
-								list1.Add(clonV.Clone());
+								vItem = clonV.Clone();
 							}
+							if (list1.IsFixedSize) list1[vIndex++] = vItem;
+							else list1.Add(vItem);
 						}
 					}
 					else if (infoArray1[num1].FieldType.GetInterface("IDictionary", true) != null)
@@ -149,7 +162,7 @@ namespace LorraVan.Support.Extensions
 							dic = (IDictionary)Activator.CreateInstance(dic.GetType());
 							infoArray1[num1].SetValue(obj1, dic);
 						}
-						foreach (object o in enumerable)
+						foreach (object o in (IDictionary)enumerable)
 						{
 							DictionaryEntry de = (DictionaryEntry)o;
 							type = de.Value.GetType().GetInterface("ICloneable", true);
@@ -181,7 +194,8 @@ namespace LorraVan.Support.Extensions
 				else if (info4.PropertyType.GetInterface("IEnumerable", true) != null)
 				{
 					enumerable = (IEnumerable)info4.GetValue(aSource, null);
-					if (info4.PropertyType.GetInterface("IList", true) != null)
+					if (enumerable == null) info4.SetValue(obj1, null, null);
+					else if (info4.PropertyType.GetInterface("IList", true) != null)
 					{
 						IList list1 = (IList)info4.GetValue(obj1, null);
 						foreach (object o in enumerable)
@@ -192,12 +206,14 @@ namespace LorraVan.Support.Extensions
 								clonV = (ICloneable)o;
 								list1.Add(clonV.Clone());
 							}
+							else
+								list1.Add(o);
 						}
 					}
 					else if (info4.PropertyType.GetInterface("IDictionary", true) != null)
 					{
 						IDictionary dic = (IDictionary)info4.GetValue(obj1, null);
-						foreach (object o in enumerable)
+						foreach (object o in (IDictionary)enumerable)
 						{
 							DictionaryEntry de = (DictionaryEntry)o;
 							type = de.Value.GetType().GetInterface("ICloneable", true);
@@ -206,6 +222,8 @@ namespace LorraVan.Support.Extensions
 								clonV = (ICloneable)de.Value;
 								dic[de.Key] = clonV.Clone();
 							}
+							else
+								dic[de.Key] = de.Value;
 						}
 					}
 				}

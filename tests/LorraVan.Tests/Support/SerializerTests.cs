@@ -62,6 +62,8 @@ namespace LorraVan.Tests.Support
             string file = Path.Combine(_folder, "sample.bin");
             BinaryUtilites.SaveToFile(sample, file);
             Assert.Equal(7, ((Sample)BinaryUtilites.LoadFromFile(file)).Count);
+            Assert.Throws<Exception>(() => BinaryUtilites.SaveToFile(new Holder(), file));
+            Assert.Equal(7, ((Sample)BinaryUtilites.LoadFromFile(file)).Count);
         }
 
         [Fact]

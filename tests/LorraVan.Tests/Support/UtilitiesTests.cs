@@ -24,6 +24,19 @@ namespace LorraVan.Tests.Support
         public int Size { get; set; }
     }
 
+    public class Rich
+    {
+        public string Note;
+        public List<string> Missing;
+        public string[] Words;
+        public List<int> Numbers = new List<int>();
+        public Dictionary<string, int> Counts = new Dictionary<string, int>();
+        public List<int> Scores { get; set; } = new List<int>();
+        public List<int> Absent { get; set; }
+        public Dictionary<string, int> Map { get; set; } = new Dictionary<string, int>();
+        public string Label { get { return "fixed"; } }
+    }
+
     public class UtilitiesTests
     {
         [Fact]
@@ -31,6 +44,7 @@ namespace LorraVan.Tests.Support
         {
             Assert.Equal("Light grey", EnumUtilities.GetEnumDesc(Shade.Light));
             Assert.Equal("Dark", EnumUtilities.GetEnumDesc(Shade.Dark));
+            Assert.Equal("5", EnumUtilities.GetEnumDesc((Shade)5));
         }
 
         [Fact]
@@ -50,6 +64,13 @@ namespace LorraVan.Tests.Support
                 File.Delete(file);
             }
             Assert.Throws<FileNotFoundException>(() => FileUtilities.WaitForFile(file, 100));
+
+            File.WriteAllText(file, "written");
+            var watcher = new Thread(() => FileUtilities.WaitForFile1(file)) { IsBackground = true };
+            watcher.Start();
+            Thread.Sleep(200);
+            File.Delete(file);
+            Assert.True(watcher.Join(5000), "WaitForFile1 kept polling a deleted file.");
         }
 
         [Fact]
@@ -84,9 +105,41 @@ namespace LorraVan.Tests.Support
             assigned.Assign(list);
             Assert.Equal("first", Assert.Single(assigned).Name);
 
+            Assert.Equal(new[] { "x" }, new List<string> { "x" }.DeepClone());
+            Assert.Equal(new[] { 7 }, new List<int> { 7 }.DeepClone());
+
             IList<string> lines = new List<string> { "one", "two" };
             string nl = Environment.NewLine;
             Assert.Equal("one" + nl + nl + "two" + nl + nl, lines.ToFormattedString());
+        }
+
+        [Fact]
+        public void DeepCloneKeepsNullsValuesArraysAndDictionaries()
+        {
+            var source = new Rich { Words = new[] { "a", "b" } };
+            source.Numbers.Add(3);
+            source.Counts["k"] = 4;
+            source.Scores.Add(5);
+            source.Map["m"] = 6;
+            var clone = (Rich)source.DeepClone();
+            Assert.Equal(new object[] { null, null, null }, new object[] { clone.Note, clone.Missing, clone.Absent });
+            Assert.Equal(new[] { "a", "b" }, clone.Words);
+            Assert.Equal(new[] { 3 }, clone.Numbers);
+            Assert.Equal(new[] { 5 }, clone.Scores);
+            Assert.Equal(new[] { 4, 6 }, new[] { clone.Counts["k"], clone.Map["m"] });
+        }
+
+        [Fact]
+        public void AssignCopiesDictionariesAndMissingOrSharedLists()
+        {
+            var source = new Rich { Absent = new List<int> { 7 } };
+            source.Scores.Add(5);
+            source.Map["m"] = 6;
+            var target = new Rich { Scores = source.Scores };
+            target.Assign(source);
+            Assert.Equal(new[] { 5 }, target.Scores);
+            Assert.Equal(new[] { 7 }, target.Absent);
+            Assert.Equal(6, target.Map["m"]);
         }
     }
 }

@@ -15,6 +15,7 @@ namespace LorraVan.Tests.Support
             Assert.Empty(validator.ErrorCollection);
             Assert.Equal(new DateTime(1980, 1, 1), validator.GenerateBirthdateFromID("8001015009087"));
             Assert.Equal(new DateTime(2005, 3, 9), validator.GenerateBirthdateFromID("050309"));
+            Assert.Equal(new DateTime(2012, 3, 9), validator.GenerateBirthdateFromID("120309"));
         }
 
         [Theory]
