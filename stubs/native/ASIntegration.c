@@ -32,7 +32,7 @@ static const int widths[] = { 20, 50, 50, 30, 8, 40, 40, 85, 85, 30, 47, 47, 20,
 static int last_code;
 static char last_msg[100];
 static char profile_user[21]; /* UserID of the loaded profile, "" when none */
-static void *buffers[64];     /* buffers handed out, freed by ASDestroyInterface */
+static void *buffers[64];     /* buffers handed out, freed by ASDestroyAllocatedMemory or ASDestroyInterface */
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 
 static int fail(int code, const char *fmt, ...)
@@ -105,6 +105,17 @@ ASAPI int ASDestroyInterface(void)
     for (int i = 0; i < 64; i++) { free(buffers[i]); buffers[i] = NULL; }
     pthread_mutex_unlock(&lock);
     profile_user[0] = 0;
+    return 0;
+}
+
+ASAPI int ASDestroyAllocatedMemory(void **pp)
+{
+    if (!pp || !*pp) return 0;
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < 64; i++) if (buffers[i] == *pp) buffers[i] = NULL;
+    pthread_mutex_unlock(&lock);
+    free(*pp);
+    *pp = NULL;
     return 0;
 }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using LorraVan.Business;
+using LorraVan.Support;
 using Weltadex.PCV.Business.AFIS;
 using Xunit;
 
@@ -91,6 +92,14 @@ namespace LorraVan.Tests.Business
             Assert.Equal(new[] { "First names may only contain letters.", "South African ID number must be 13 digits long.",
                 "South African ID number can only consist of digits.", "Date of birth cannot be in the future." },
                 faulty.ValidateFields().Cast<string>());
+        }
+
+        [Fact]
+        public void AfisRequestAnswerRoundTripsThroughXml()
+        {
+            string xml = XmlUtilities.SerializeToXml(new AFISRequestAnswer("ID-7", 42, RequestResult.NoResult), typeof(AFISRequestAnswer));
+            var back = (AFISRequestAnswer)XmlUtilities.DeserializeFromXml(xml, typeof(AFISRequestAnswer));
+            Assert.Equal(new object[] { "ID-7", 42 }, new object[] { back.Identifier, back.HostReference });
         }
     }
 }

@@ -67,6 +67,8 @@ namespace LorraVan.Tests.Native
         public void RunsADeviceSessionThroughTheWrapper()
         {
             AFISRequest vRequest = NewRequest();
+            vRequest.Address1 = new string('a', 45);
+            vRequest.ReceiptNumber = new string('r', 25);
             using (ASWrapper vWrapper = new ASWrapper(false, false))
             {
                 vWrapper.GetVersion();
@@ -82,6 +84,7 @@ namespace LorraVan.Tests.Native
                 AFISRequest vBack = vWrapper.RetrieveOfflineStaticData(vCapture.OfflineFinger);
                 Assert.Equal(new object[] { "Ann", "Smith", "8001015009087", new DateTime(1980, 1, 2), "2", "1", "2", "1" },
                     new object[] { vBack.FirstNames, vBack.Surname, vBack.Identifier, vBack.DateOfBirth, vBack.IdentifierType, vBack.Gender, vBack.PopulationGroup, vBack.SearchType });
+                Assert.Equal("", vBack.Address2);
                 Assert.Equal(0, vWrapper.GetLastStatusMessage().Code);
                 vWrapper.SignOff();
             }

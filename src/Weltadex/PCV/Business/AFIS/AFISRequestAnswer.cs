@@ -23,8 +23,15 @@ namespace Weltadex.PCV.Business.AFIS
         #region Constructors
 
         /// <summary>
-        /// A null or empty identifier throws ArgumentNullException, so every instance built here
-        /// has an identifier.
+        /// Used by the XML serializer, which then sets the properties.
+        /// </summary>
+        public AFISRequestAnswer()
+        {
+        }
+
+        /// <summary>
+        /// A null or empty identifier throws ArgumentNullException, so every instance built from
+        /// values has an identifier.
         /// </summary>
         public AFISRequestAnswer(string identifier, int hostReference, RequestResult requestResult)
         {

@@ -208,18 +208,28 @@ namespace Weltadex.PCV.Business.AFIS
 			if (ASCreateInterface() != 0)
                 throw new Exception("Could not instantiate an instance of ASIntegrationDll.dll");
 
-            if (demoMode)
+            // A failure after the interface exists destroys it again, since no object is returned
+            // to be disposed.
+            try
             {
-                if (ASSetDemoModeOn() != 0)
-                    ThrowLastError();
-            }
+                if (demoMode)
+                {
+                    if (ASSetDemoModeOn() != 0)
+                        ThrowLastError();
+                }
 
-			// Popup behaviour is set last so it applies after demo mode has been chosen.
-			if (ASUserInterfaceSwitch(showPopupMessages) != 0)
-			{
-                ThrowLastError();
-				return;
-			}
+                // Popup behaviour is set last so it applies after demo mode has been chosen.
+                if (ASUserInterfaceSwitch(showPopupMessages) != 0)
+                {
+                    ThrowLastError();
+                    return;
+                }
+            }
+            catch
+            {
+                ASDestroyInterface();
+                throw;
+            }
         }
 
         /// <summary>
@@ -365,13 +375,15 @@ namespace Weltadex.PCV.Business.AFIS
             byte[] rs = new byte[len];
             int offset = 0;
 
-            // Each character is truncated to one byte and unused bytes stay zero; after each field
-            // the offset jumps to the next field start, so every value must fit its width.
+            // Each character is truncated to one byte and unused bytes stay zero; a value longer
+            // than its field is cut at the field's end, and the offset then jumps to the next field
+            // start.
             if (TSrequest.Identifier != "")
             {
                 string myString = TSrequest.Identifier;
                 foreach (char ch in myString)
                 {
+                    if (offset == 20) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -387,6 +399,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.FirstNames;
                 foreach (char ch in myString)
                 {
+                    if (offset == 70) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -402,6 +415,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.Surname;
                 foreach (char ch in myString)
                 {
+                    if (offset == 120) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -417,6 +431,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.CountryOfBirth;
                 foreach (char ch in myString)
                 {
+                    if (offset == 150) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -432,6 +447,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.DateOfBirth;
                 foreach (char ch in myString)
                 {
+                    if (offset == 158) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -447,6 +463,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.Address1;
                 foreach (char ch in myString)
                 {
+                    if (offset == 198) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -462,6 +479,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.Address2;
                 foreach (char ch in myString)
                 {
+                    if (offset == 238) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -477,6 +495,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.PreviousCharges1;
                 foreach (char ch in myString)
                 {
+                    if (offset == 323) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -492,6 +511,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.PreviousCharges2;
                 foreach (char ch in myString)
                 {
+                    if (offset == 408) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -507,6 +527,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.FingerPrintsTakenAt;
                 foreach (char ch in myString)
                 {
+                    if (offset == 438) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -522,6 +543,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.ReasonForEnquiry1;
                 foreach (char ch in myString)
                 {
+                    if (offset == 485) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -537,6 +559,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.ReasonForEnquiry2;
                 foreach (char ch in myString)
                 {
+                    if (offset == 532) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -552,6 +575,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.BarcodeOrReference;
                 foreach (char ch in myString)
                 {
+                    if (offset == 552) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -567,6 +591,7 @@ namespace Weltadex.PCV.Business.AFIS
                 string myString = TSrequest.ReceiptDetail;
                 foreach (char ch in myString)
                 {
+                    if (offset == len) break;
                     rs[offset] = (byte)ch;
                     offset++;
                 }
@@ -605,8 +630,10 @@ namespace Weltadex.PCV.Business.AFIS
                         requestResult.OfflineFingerSize = ret;
                         requestResult.OfflineFinger = new byte[ret];
 
-                        // The native package is copied into managed memory of exactly ret bytes.
+                        // The native package is copied into managed memory of exactly ret bytes
+                        // and then released.
                         Marshal.Copy(ppuc_aOb, requestResult.OfflineFinger, 0, ret);
+                        ASDestroyAllocatedMemory(ref ppuc_aOb);
 
                         return requestResult;
                     }
@@ -708,6 +735,7 @@ namespace Weltadex.PCV.Business.AFIS
                     byte[] profile = new byte[pi_UserProfilePackageSize];
 
                     Marshal.Copy(ppucUserProfilePackage, profile, 0, pi_UserProfilePackageSize);
+                    ASDestroyAllocatedMemory(ref ppucUserProfilePackage);
 
                     AFISUserProfileResult profileResult = new AFISUserProfileResult(profile, pi_UserProfilePackageSize);
 
@@ -732,6 +760,7 @@ namespace Weltadex.PCV.Business.AFIS
             byte[] fbfr = new byte[pi_FirmwareStringBufferSize];
 
             Marshal.Copy(ppucFirmwareStringBuffer, fbfr, 0, pi_FirmwareStringBufferSize);
+            ASDestroyAllocatedMemory(ref ppucFirmwareStringBuffer);
 
             UTF8Encoding utf8 = new UTF8Encoding();
             return utf8.GetString(fbfr);
