@@ -493,8 +493,8 @@ namespace LorraVan.Business
 		public unsafe Byte[] DocumentRead(string aFilename, string aDocumentName)
 		{
 			IntPtr data;
-			// Unlike ReadSection, this read does not wait for the file, and it releases the
-			// returned buffer through FreeHeapMemory like ReadSection.
+			// Unlike ReadSection, this read does not wait for the file; like it, the returned
+			// buffer is released through FreeHeapMemory.
 			int dataSize = ReadDocument(aFilename, aDocumentName, &data);
 			if (dataSize < 0) ThrowLastError();
 			try
