@@ -12,19 +12,19 @@ namespace LorraVan.Support.Extensions
 	{
 		public static IList<T> DeepClone<T>(this IList<T> aSource)
 		{
-			IList<T> lExp = Activator.CreateInstance(aSource.GetType()) as IList<T>;
+			IList<T> clone = Activator.CreateInstance(aSource.GetType()) as IList<T>;
 
-			foreach ( T task in aSource ) 
-				lExp.Add( (T)ObjectExtensions.DeepClone(task) );
+			foreach ( T item in aSource ) 
+				clone.Add( (T)ObjectExtensions.DeepClone(item) );
 
-			return lExp;	
+			return clone;	
 		}
 
 		public static void Assign<T>( this IList<T> aTarget, IList<T> aSource )
 		{
 			aTarget.Clear();
-			foreach ( T task in aSource ) 
-				aTarget.Add( (T)ObjectExtensions.DeepClone(task) );
+			foreach ( T item in aSource ) 
+				aTarget.Add( (T)ObjectExtensions.DeepClone(item) );
 		}
 
 		public static string ToFormattedString(this IList<string> aSource)
@@ -44,64 +44,64 @@ namespace LorraVan.Support.Extensions
 		public static void Assign(this object aTarget, object aSource)
 		{
 			Type type;
-			foreach (PropertyInfo info1 in aSource.GetType().GetProperties())
+			foreach (PropertyInfo property in aSource.GetType().GetProperties())
 			{
-				type = info1.PropertyType.GetInterface("ICloneable", true);
+				type = property.PropertyType.GetInterface("ICloneable", true);
 				if (type != null)
 				{
-					ICloneable clon = (ICloneable)info1.GetValue(aSource, null);
-					if( clon != null && info1.CanWrite )
-						info1.SetValue(aTarget, clon.Clone(), null);
+					ICloneable cloneable = (ICloneable)property.GetValue(aSource, null);
+					if( cloneable != null && property.CanWrite )
+						property.SetValue(aTarget, cloneable.Clone(), null);
 				} 
 				else 
 				{
-					Type iEnumerable = info1.PropertyType.GetInterface("IEnumerable", true);
+					Type iEnumerable = property.PropertyType.GetInterface("IEnumerable", true);
 					if (iEnumerable != null)
 					{
-						IEnumerable enumerable = (IEnumerable)info1.GetValue(aSource, null);
-						if (info1.PropertyType.GetInterface("IList", true) != null)
+						IEnumerable enumerable = (IEnumerable)property.GetValue(aSource, null);
+						if (property.PropertyType.GetInterface("IList", true) != null)
 						{
-							IList list1 = (IList)info1.GetValue(aTarget, null);
-							if (enumerable == null || object.ReferenceEquals(list1, enumerable)) continue;
-							if (list1 == null)
+							IList targetList = (IList)property.GetValue(aTarget, null);
+							if (enumerable == null || object.ReferenceEquals(targetList, enumerable)) continue;
+							if (targetList == null)
 							{
-								list1 = (IList)Activator.CreateInstance(enumerable.GetType());
-								info1.SetValue(aTarget, list1, null);
+								targetList = (IList)Activator.CreateInstance(enumerable.GetType());
+								property.SetValue(aTarget, targetList, null);
 							}
-							list1.Clear();
+							targetList.Clear();
 							foreach(object o in enumerable)
 							{
 								type = o.GetType().GetInterface("ICloneable", true);
 								if (type != null)
 								{
-									ICloneable clon = (ICloneable)o;
-									list1.Add(clon.Clone());
+									ICloneable cloneable = (ICloneable)o;
+									targetList.Add(cloneable.Clone());
 								} 
 								else 
 								{
-									list1.Add(o);
+									targetList.Add(o);
 								}							
 							}
 						}
-						else if (info1.PropertyType.GetInterface("IDictionary", true) != null)
+						else if (property.PropertyType.GetInterface("IDictionary", true) != null)
 						{
-							IDictionary list1 = (IDictionary)info1.GetValue(aTarget, null);
-							list1.Clear();
+							IDictionary targetDictionary = (IDictionary)property.GetValue(aTarget, null);
+							targetDictionary.Clear();
 							foreach( DictionaryEntry de in (IDictionary)enumerable )
 							{
 								type = de.Value.GetType().GetInterface("ICloneable", true);
 								if (type != null)
 								{
-									ICloneable clon = (ICloneable)de.Value;
-									list1.Add(de.Key, clon.Clone());
+									ICloneable cloneable = (ICloneable)de.Value;
+									targetDictionary.Add(de.Key, cloneable.Clone());
 								}
 								else
-									list1.Add(de.Key, de.Value);
+									targetDictionary.Add(de.Key, de.Value);
 							}
 						}
 					}
-					else if (info1.CanWrite)
-						info1.SetValue(aTarget, info1.GetValue(aSource, null), null);
+					else if (property.CanWrite)
+						property.SetValue(aTarget, property.GetValue(aSource, null), null);
 				}
 			}
 		}
@@ -109,58 +109,56 @@ namespace LorraVan.Support.Extensions
 		public static object DeepClone(this object aSource)
 		{
 			if (aSource is string || aSource.GetType().IsValueType) return aSource;
-			object obj1 = Activator.CreateInstance(aSource.GetType(), null);
-			FieldInfo[] infoArray1 = aSource.GetType().GetFields();
-			int num1 = 0;
+			object clone = Activator.CreateInstance(aSource.GetType(), null);
 			Type type;
-			ICloneable clonV;
+			ICloneable cloneable;
 			IEnumerable enumerable;
-			foreach (FieldInfo info1 in aSource.GetType().GetFields())
+			foreach (FieldInfo field in aSource.GetType().GetFields())
 			{
-				type = info1.FieldType.GetInterface("ICloneable", true);
+				type = field.FieldType.GetInterface("ICloneable", true);
 				if (type != null)
 				{
-					clonV = (ICloneable)info1.GetValue(aSource);
-					infoArray1[num1].SetValue(obj1, clonV != null ? clonV.Clone() : null);
+					cloneable = (ICloneable)field.GetValue(aSource);
+					field.SetValue(clone, cloneable != null ? cloneable.Clone() : null);
 				}
 				else
 				{
-					infoArray1[num1].SetValue(obj1, info1.GetValue(aSource));
+					field.SetValue(clone, field.GetValue(aSource));
 				}
 
-				if (info1.FieldType.GetInterface("IEnumerable", true) != null && info1.GetValue(aSource) != null)
+				if (field.FieldType.GetInterface("IEnumerable", true) != null && field.GetValue(aSource) != null)
 				{
-					enumerable = (IEnumerable)info1.GetValue(aSource);
-					if (infoArray1[num1].FieldType.GetInterface("IList", true) != null)
+					enumerable = (IEnumerable)field.GetValue(aSource);
+					if (field.FieldType.GetInterface("IList", true) != null)
 					{
-						IList list1 = (IList)infoArray1[num1].GetValue(obj1);
-						if (object.ReferenceEquals(list1, enumerable))
+						IList list = (IList)field.GetValue(clone);
+						if (object.ReferenceEquals(list, enumerable))
 						{
-							list1 = (IList)Activator.CreateInstance(list1.GetType());
-							infoArray1[num1].SetValue(obj1, list1);
+							list = (IList)Activator.CreateInstance(list.GetType());
+							field.SetValue(clone, list);
 						}
-						list1.Clear();
-						int vIndex = 0;
+						list.Clear();
+						int index = 0;
 						foreach (object o in enumerable)
 						{
 							type = o.GetType().GetInterface("ICloneable", true);
-							object vItem = o;
+							object item = o;
 							if (type != null)
 							{
-								clonV = (ICloneable)o;
-								vItem = clonV.Clone();
+								cloneable = (ICloneable)o;
+								item = cloneable.Clone();
 							}
-							if (list1.IsFixedSize) list1[vIndex++] = vItem;
-							else list1.Add(vItem);
+							if (list.IsFixedSize) list[index++] = item;
+							else list.Add(item);
 						}
 					}
-					else if (infoArray1[num1].FieldType.GetInterface("IDictionary", true) != null)
+					else if (field.FieldType.GetInterface("IDictionary", true) != null)
 					{
-						IDictionary dic = (IDictionary)infoArray1[num1].GetValue(obj1);
+						IDictionary dic = (IDictionary)field.GetValue(clone);
 						if (object.ReferenceEquals(dic, enumerable))
 						{
 							dic = (IDictionary)Activator.CreateInstance(dic.GetType());
-							infoArray1[num1].SetValue(obj1, dic);
+							field.SetValue(clone, dic);
 						}
 						foreach (object o in (IDictionary)enumerable)
 						{
@@ -168,8 +166,8 @@ namespace LorraVan.Support.Extensions
 							type = de.Value.GetType().GetInterface("ICloneable", true);
 							if (type != null)
 							{
-								clonV = (ICloneable)de.Value;
-								dic[de.Key] = clonV.Clone();
+								cloneable = (ICloneable)de.Value;
+								dic[de.Key] = cloneable.Clone();
 							}
 							else
 							{
@@ -178,58 +176,57 @@ namespace LorraVan.Support.Extensions
 						}
 					}
 				}
-				num1++;
 			}
-			foreach (PropertyInfo info4 in aSource.GetType().GetProperties())
+			foreach (PropertyInfo property in aSource.GetType().GetProperties())
 			{
-				if (!info4.CanWrite)
+				if (!property.CanWrite)
 					continue;
 				
-				type = info4.PropertyType.GetInterface("ICloneable", true);
+				type = property.PropertyType.GetInterface("ICloneable", true);
 				if (type != null)
 				{
-					clonV = (ICloneable)info4.GetValue(aSource, null);
-					if (clonV != null) info4.SetValue(obj1, clonV.Clone(), null);
+					cloneable = (ICloneable)property.GetValue(aSource, null);
+					if (cloneable != null) property.SetValue(clone, cloneable.Clone(), null);
 				}
-				else if (info4.PropertyType.GetInterface("IEnumerable", true) != null)
+				else if (property.PropertyType.GetInterface("IEnumerable", true) != null)
 				{
-					enumerable = (IEnumerable)info4.GetValue(aSource, null);
-					if (enumerable == null) info4.SetValue(obj1, null, null);
-					else if (info4.PropertyType.GetInterface("IList", true) != null)
+					enumerable = (IEnumerable)property.GetValue(aSource, null);
+					if (enumerable == null) property.SetValue(clone, null, null);
+					else if (property.PropertyType.GetInterface("IList", true) != null)
 					{
-						IList list1 = (IList)info4.GetValue(obj1, null);
+						IList list = (IList)property.GetValue(clone, null);
 						foreach (object o in enumerable)
 						{
 							type = o.GetType().GetInterface("ICloneable", true);
 							if (type != null)
 							{
-								clonV = (ICloneable)o;
-								list1.Add(clonV.Clone());
+								cloneable = (ICloneable)o;
+								list.Add(cloneable.Clone());
 							}
 							else
-								list1.Add(o);
+								list.Add(o);
 						}
 					}
-					else if (info4.PropertyType.GetInterface("IDictionary", true) != null)
+					else if (property.PropertyType.GetInterface("IDictionary", true) != null)
 					{
-						IDictionary dic = (IDictionary)info4.GetValue(obj1, null);
+						IDictionary dic = (IDictionary)property.GetValue(clone, null);
 						foreach (object o in (IDictionary)enumerable)
 						{
 							DictionaryEntry de = (DictionaryEntry)o;
 							type = de.Value.GetType().GetInterface("ICloneable", true);
 							if (type != null)
 							{
-								clonV = (ICloneable)de.Value;
-								dic[de.Key] = clonV.Clone();
+								cloneable = (ICloneable)de.Value;
+								dic[de.Key] = cloneable.Clone();
 							}
 							else
 								dic[de.Key] = de.Value;
 						}
 					}
 				}
-				else info4.SetValue(obj1, info4.GetValue(aSource, null), null);
+				else property.SetValue(clone, property.GetValue(aSource, null), null);
 			}
-			return obj1;
+			return clone;
 		}
 	}
 }
