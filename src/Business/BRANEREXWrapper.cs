@@ -77,7 +77,7 @@ namespace LorraVan.Business
 		private static extern int WriteTransmit(string aFilename, IntPtr aDataPointer, int aDataLength);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
-		private static extern int GetDocumentSize(string aFilenamem, string aDocumentName);
+		private static extern int GetDocumentSize(string aFilename, string aDocumentName);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
 		private unsafe static extern int ReadDocument(string aFilename, string aDocumentName, IntPtr* aDataPointer);
@@ -146,10 +146,10 @@ namespace LorraVan.Business
 		private unsafe static extern int FreeHeapMemory(IntPtr* aDataPointer, int aSize);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
-		private unsafe static extern int DecryptData(IntPtr aInPointer, int aInLength, IntPtr* aEncryptedPointer);
+		private unsafe static extern int DecryptData(IntPtr aInPointer, int aInLength, IntPtr* aDecryptedPointer);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
-		private unsafe static extern int EncryptData(IntPtr aInPointer, int aInLength, IntPtr* aDecryptedPointer);
+		private unsafe static extern int EncryptData(IntPtr aInPointer, int aInLength, IntPtr* aEncryptedPointer);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
 		private static extern int GetAfisRequestSize(string aFilename);
@@ -167,7 +167,7 @@ namespace LorraVan.Business
 		private static extern int ImportFingerPrint(string aBranerexFilename, string aKsfFilename);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
-		private static extern int GetPrerequisiteDocumentSize(string aFilenamem, string aDocumentName);
+		private static extern int GetPrerequisiteDocumentSize(string aFilename, string aDocumentName);
 
 		[DllImport(DLLName, CallingConvention = CallingConvention.StdCall)]
 		private unsafe static extern int ReadPrerequisiteDocument(string aFilename, string aDocumentName, IntPtr* aDataPointer);
@@ -225,23 +225,23 @@ namespace LorraVan.Business
             // The section is then read in a single call that returns both the length and a pointer
             // to memory owned by the library.
             FileUtilities.WaitForFile(aFilename, 5000);
-            IntPtr value;
+            IntPtr dataPointer;
             // A negative return means failure; zero or more is the byte count stored at the
             // returned pointer. ThrowLastError always throws, so the try block below only runs on
             // success.
-            int value2 = aReadDelegate(aFilename, &value);
-            if (value2 < 0)
+            int dataLength = aReadDelegate(aFilename, &dataPointer);
+            if (dataLength < 0)
             {
                 ThrowLastError();
             }
             try
             {
-                byte[] buffer = new byte[value2];
+                byte[] buffer = new byte[dataLength];
                 // Marshal.Copy is skipped for an empty section, so a zero length yields an empty
                 // array and the pointer is never read.
-                if (value2 > 0)
+                if (dataLength > 0)
                 {
-                    Marshal.Copy(value, buffer, 0, value2);
+                    Marshal.Copy(dataPointer, buffer, 0, dataLength);
                 }
                 return buffer;
             }
@@ -251,7 +251,7 @@ namespace LorraVan.Business
                 // with the same length that was read. The finally block runs it after the copy,
                 // and also when the length is zero, so an empty section's buffer is still handed
                 // back to the library.
-                FreeMemory(&value, value2);
+                FreeMemory(&dataPointer, dataLength);
             }
         }
 
@@ -368,9 +368,8 @@ namespace LorraVan.Business
 
 		public void FingerPrintDelete(String aFilename)
 		{
-			int result = 0;
 			// The library returns a negative value when the delete fails.
-			result = DeleteFingerPrint(aFilename);
+			int result = DeleteFingerPrint(aFilename);
 			if (result < 0) ThrowLastError();
 		}
 
@@ -380,8 +379,7 @@ namespace LorraVan.Business
 			// with ArgumentNullException as well as null.
 			if (string.IsNullOrEmpty(aBranerexFilename)) throw new ArgumentNullException("aBranerexFilename");
 			if (string.IsNullOrEmpty(aKsfFilename)) throw new ArgumentNullException("aKsfFilename");
-			int result = 0;
-			result = ImportFingerPrint(aBranerexFilename, aKsfFilename);
+			int result = ImportFingerPrint(aBranerexFilename, aKsfFilename);
 			if (result < 0) ThrowLastError();
 		}
 		#endregion fingerprints
@@ -716,8 +714,7 @@ namespace LorraVan.Business
 
 		public void AfisRequestDelete(String aFilename)
 		{
-			int result = 0;
-			result = DeleteAfisRequest(aFilename);
+			int result = DeleteAfisRequest(aFilename);
 			if (result < 0) ThrowLastError();
 		}
 
