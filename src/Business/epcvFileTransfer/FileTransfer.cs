@@ -31,24 +31,6 @@ namespace LorraVan.Business.epcvFileTransfer {
         private System.Threading.SendOrPostCallback GetFileSizeKSDOperationCompleted;
         
         private bool useDefaultCredentialsSetExplicitly;
-
-        private GetGreetingCompletedEventHandler GetGreetingCompletedEvent;
-
-        private GetFileSizeCompletedEventHandler GetFileSizeCompletedEvent;
-
-        private UploadBRANEREXCompletedEventHandler UploadBRANEREXCompletedEvent;
-
-        private UploadKSACompletedEventHandler UploadKSACompletedEvent;
-
-        private GetFileSizeKSACompletedEventHandler GetFileSizeKSACompletedEvent;
-
-        private UploadKSFCompletedEventHandler UploadKSFCompletedEvent;
-
-        private GetFileSizeKSFCompletedEventHandler GetFileSizeKSFCompletedEvent;
-
-        private UploadKSDCompletedEventHandler UploadKSDCompletedEvent;
-
-        private GetFileSizeKSDCompletedEventHandler GetFileSizeKSDCompletedEvent;
         
         public FileTransfer() {
             this.Url = global::LorraVan.Business.Properties.Settings.Default.SmartUtils_epcvFileTransfer_FileTransfer;
@@ -85,194 +67,23 @@ namespace LorraVan.Business.epcvFileTransfer {
             }
         }
         
-        public event GetGreetingCompletedEventHandler GetGreetingCompleted {
-            add {
-                GetGreetingCompletedEventHandler inEvent = this.GetGreetingCompletedEvent;
-                GetGreetingCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetGreetingCompletedEventHandler outEvent = (GetGreetingCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetGreetingCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                GetGreetingCompletedEventHandler inEvent = this.GetGreetingCompletedEvent;
-                GetGreetingCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetGreetingCompletedEventHandler outEvent = (GetGreetingCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetGreetingCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event GetGreetingCompletedEventHandler GetGreetingCompleted;
         
-        public event GetFileSizeCompletedEventHandler GetFileSizeCompleted {
-            add {
-                GetFileSizeCompletedEventHandler inEvent = this.GetFileSizeCompletedEvent;
-                GetFileSizeCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeCompletedEventHandler outEvent = (GetFileSizeCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                GetFileSizeCompletedEventHandler inEvent = this.GetFileSizeCompletedEvent;
-                GetFileSizeCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeCompletedEventHandler outEvent = (GetFileSizeCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event GetFileSizeCompletedEventHandler GetFileSizeCompleted;
         
-        public event UploadBRANEREXCompletedEventHandler UploadBRANEREXCompleted {
-            add {
-                UploadBRANEREXCompletedEventHandler inEvent = this.UploadBRANEREXCompletedEvent;
-                UploadBRANEREXCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadBRANEREXCompletedEventHandler outEvent = (UploadBRANEREXCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadBRANEREXCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                UploadBRANEREXCompletedEventHandler inEvent = this.UploadBRANEREXCompletedEvent;
-                UploadBRANEREXCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadBRANEREXCompletedEventHandler outEvent = (UploadBRANEREXCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadBRANEREXCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event UploadBRANEREXCompletedEventHandler UploadBRANEREXCompleted;
         
-        public event UploadKSACompletedEventHandler UploadKSACompleted {
-            add {
-                UploadKSACompletedEventHandler inEvent = this.UploadKSACompletedEvent;
-                UploadKSACompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadKSACompletedEventHandler outEvent = (UploadKSACompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadKSACompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                UploadKSACompletedEventHandler inEvent = this.UploadKSACompletedEvent;
-                UploadKSACompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadKSACompletedEventHandler outEvent = (UploadKSACompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadKSACompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event UploadKSACompletedEventHandler UploadKSACompleted;
         
-        public event GetFileSizeKSACompletedEventHandler GetFileSizeKSACompleted {
-            add {
-                GetFileSizeKSACompletedEventHandler inEvent = this.GetFileSizeKSACompletedEvent;
-                GetFileSizeKSACompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeKSACompletedEventHandler outEvent = (GetFileSizeKSACompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeKSACompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                GetFileSizeKSACompletedEventHandler inEvent = this.GetFileSizeKSACompletedEvent;
-                GetFileSizeKSACompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeKSACompletedEventHandler outEvent = (GetFileSizeKSACompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeKSACompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event GetFileSizeKSACompletedEventHandler GetFileSizeKSACompleted;
         
-        public event UploadKSFCompletedEventHandler UploadKSFCompleted {
-            add {
-                UploadKSFCompletedEventHandler inEvent = this.UploadKSFCompletedEvent;
-                UploadKSFCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadKSFCompletedEventHandler outEvent = (UploadKSFCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadKSFCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                UploadKSFCompletedEventHandler inEvent = this.UploadKSFCompletedEvent;
-                UploadKSFCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadKSFCompletedEventHandler outEvent = (UploadKSFCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadKSFCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event UploadKSFCompletedEventHandler UploadKSFCompleted;
         
-        public event GetFileSizeKSFCompletedEventHandler GetFileSizeKSFCompleted {
-            add {
-                GetFileSizeKSFCompletedEventHandler inEvent = this.GetFileSizeKSFCompletedEvent;
-                GetFileSizeKSFCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeKSFCompletedEventHandler outEvent = (GetFileSizeKSFCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeKSFCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                GetFileSizeKSFCompletedEventHandler inEvent = this.GetFileSizeKSFCompletedEvent;
-                GetFileSizeKSFCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeKSFCompletedEventHandler outEvent = (GetFileSizeKSFCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeKSFCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event GetFileSizeKSFCompletedEventHandler GetFileSizeKSFCompleted;
         
-        public event UploadKSDCompletedEventHandler UploadKSDCompleted {
-            add {
-                UploadKSDCompletedEventHandler inEvent = this.UploadKSDCompletedEvent;
-                UploadKSDCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadKSDCompletedEventHandler outEvent = (UploadKSDCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadKSDCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                UploadKSDCompletedEventHandler inEvent = this.UploadKSDCompletedEvent;
-                UploadKSDCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    UploadKSDCompletedEventHandler outEvent = (UploadKSDCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.UploadKSDCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event UploadKSDCompletedEventHandler UploadKSDCompleted;
         
-        public event GetFileSizeKSDCompletedEventHandler GetFileSizeKSDCompleted {
-            add {
-                GetFileSizeKSDCompletedEventHandler inEvent = this.GetFileSizeKSDCompletedEvent;
-                GetFileSizeKSDCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeKSDCompletedEventHandler outEvent = (GetFileSizeKSDCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeKSDCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                GetFileSizeKSDCompletedEventHandler inEvent = this.GetFileSizeKSDCompletedEvent;
-                GetFileSizeKSDCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetFileSizeKSDCompletedEventHandler outEvent = (GetFileSizeKSDCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetFileSizeKSDCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event GetFileSizeKSDCompletedEventHandler GetFileSizeKSDCompleted;
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetGreeting", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetGreeting() {
@@ -292,9 +103,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnGetGreetingOperationCompleted(object arg) {
-            if ((this.GetGreetingCompletedEvent != null)) {
+            if ((this.GetGreetingCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.GetGreetingCompletedEvent(this, new GetGreetingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetGreetingCompleted(this, new GetGreetingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -320,9 +131,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnGetFileSizeOperationCompleted(object arg) {
-            if ((this.GetFileSizeCompletedEvent != null)) {
+            if ((this.GetFileSizeCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.GetFileSizeCompletedEvent(this, new GetFileSizeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileSizeCompleted(this, new GetFileSizeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -348,9 +159,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnUploadBRANEREXOperationCompleted(object arg) {
-            if ((this.UploadBRANEREXCompletedEvent != null)) {
+            if ((this.UploadBRANEREXCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.UploadBRANEREXCompletedEvent(this, new UploadBRANEREXCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UploadBRANEREXCompleted(this, new UploadBRANEREXCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -376,9 +187,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnUploadKSAOperationCompleted(object arg) {
-            if ((this.UploadKSACompletedEvent != null)) {
+            if ((this.UploadKSACompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.UploadKSACompletedEvent(this, new UploadKSACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UploadKSACompleted(this, new UploadKSACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -404,9 +215,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnGetFileSizeKSAOperationCompleted(object arg) {
-            if ((this.GetFileSizeKSACompletedEvent != null)) {
+            if ((this.GetFileSizeKSACompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.GetFileSizeKSACompletedEvent(this, new GetFileSizeKSACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileSizeKSACompleted(this, new GetFileSizeKSACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -432,9 +243,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnUploadKSFOperationCompleted(object arg) {
-            if ((this.UploadKSFCompletedEvent != null)) {
+            if ((this.UploadKSFCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.UploadKSFCompletedEvent(this, new UploadKSFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UploadKSFCompleted(this, new UploadKSFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -460,9 +271,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnGetFileSizeKSFOperationCompleted(object arg) {
-            if ((this.GetFileSizeKSFCompletedEvent != null)) {
+            if ((this.GetFileSizeKSFCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.GetFileSizeKSFCompletedEvent(this, new GetFileSizeKSFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileSizeKSFCompleted(this, new GetFileSizeKSFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -488,9 +299,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnUploadKSDOperationCompleted(object arg) {
-            if ((this.UploadKSDCompletedEvent != null)) {
+            if ((this.UploadKSDCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.UploadKSDCompletedEvent(this, new UploadKSDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UploadKSDCompleted(this, new UploadKSDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -516,9 +327,9 @@ namespace LorraVan.Business.epcvFileTransfer {
         }
         
         private void OnGetFileSizeKSDOperationCompleted(object arg) {
-            if ((this.GetFileSizeKSDCompletedEvent != null)) {
+            if ((this.GetFileSizeKSDCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.GetFileSizeKSDCompletedEvent(this, new GetFileSizeKSDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileSizeKSDCompleted(this, new GetFileSizeKSDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -15,8 +15,6 @@ namespace LorraVan.Business.epcvHost {
         private System.Threading.SendOrPostCallback branerexGetHostedFingersOperationCompleted;
         
         private bool useDefaultCredentialsSetExplicitly;
-
-        private branerexGetHostedFingersCompletedEventHandler branerexGetHostedFingersCompletedEvent;
         
         public epcvHostService() {
             this.Url = global::LorraVan.Business.Properties.Settings.Default.SmartUtils_epcvHost_epcvHostService;
@@ -53,26 +51,7 @@ namespace LorraVan.Business.epcvHost {
             }
         }
         
-        public event branerexGetHostedFingersCompletedEventHandler branerexGetHostedFingersCompleted {
-            add {
-                branerexGetHostedFingersCompletedEventHandler inEvent = this.branerexGetHostedFingersCompletedEvent;
-                branerexGetHostedFingersCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetHostedFingersCompletedEventHandler outEvent = (branerexGetHostedFingersCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetHostedFingersCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetHostedFingersCompletedEventHandler inEvent = this.branerexGetHostedFingersCompletedEvent;
-                branerexGetHostedFingersCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetHostedFingersCompletedEventHandler outEvent = (branerexGetHostedFingersCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetHostedFingersCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetHostedFingersCompletedEventHandler branerexGetHostedFingersCompleted;
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/branerexGetHostedFingers", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string branerexGetHostedFingers(string aLogonXml, string aArgument) {
@@ -96,9 +75,9 @@ namespace LorraVan.Business.epcvHost {
         }
         
         private void OnbranerexGetHostedFingersOperationCompleted(object arg) {
-            if ((this.branerexGetHostedFingersCompletedEvent != null)) {
+            if ((this.branerexGetHostedFingersCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetHostedFingersCompletedEvent(this, new branerexGetHostedFingersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetHostedFingersCompleted(this, new branerexGetHostedFingersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -51,44 +51,6 @@ namespace LorraVan.Business.epcvOnline {
         private System.Threading.SendOrPostCallback branerexGetPrerequisitesOperationCompleted;
         
         private bool useDefaultCredentialsSetExplicitly;
-
-        private branerexGetParameterCompletedEventHandler branerexGetParameterCompletedEvent;
-
-        private FindSimilarCompletedEventHandler FindSimilarCompletedEvent;
-
-        private branerexGetDuplicateInquiriesCompletedEventHandler branerexGetDuplicateInquiriesCompletedEvent;
-
-        private branerexGetAFISMappingCompletedEventHandler branerexGetAFISMappingCompletedEvent;
-
-        private branerexGetAFISInputCompletedEventHandler branerexGetAFISInputCompletedEvent;
-
-        private branerexGetClientTreeCompletedEventHandler branerexGetClientTreeCompletedEvent;
-
-        private branerexGetAgentsCompletedEventHandler branerexGetAgentsCompletedEvent;
-
-        private branerexGetClientPropertiesCompletedEventHandler branerexGetClientPropertiesCompletedEvent;
-
-        private branerexGetCountriesCompletedEventHandler branerexGetCountriesCompletedEvent;
-
-        private branerexGetItemTypesCompletedEventHandler branerexGetItemTypesCompletedEvent;
-
-        private branerexGetTablesCompletedEventHandler branerexGetTablesCompletedEvent;
-
-        private branerexGetItemTypeGroupsCompletedEventHandler branerexGetItemTypeGroupsCompletedEvent;
-
-        private branerexGetAddInfoCompletedEventHandler branerexGetAddInfoCompletedEvent;
-
-        private branerexGetRequestsCompletedEventHandler branerexGetRequestsCompletedEvent;
-
-        private branerexGetRequestCompletedEventHandler branerexGetRequestCompletedEvent;
-
-        private branerexGetRequestPropertiesCompletedEventHandler branerexGetRequestPropertiesCompletedEvent;
-
-        private branerexGetAgentNotificationsCompletedEventHandler branerexGetAgentNotificationsCompletedEvent;
-
-        private GetMetaInputCompletedEventHandler GetMetaInputCompletedEvent;
-
-        private branerexGetPrerequisitesCompletedEventHandler branerexGetPrerequisitesCompletedEvent;
         
         public epcvOnlineService() {
             this.Url = global::LorraVan.Business.Properties.Settings.Default.SmartUtils_epcvOnline_epcvOnlineService;
@@ -125,404 +87,43 @@ namespace LorraVan.Business.epcvOnline {
             }
         }
         
-        public event branerexGetParameterCompletedEventHandler branerexGetParameterCompleted {
-            add {
-                branerexGetParameterCompletedEventHandler inEvent = this.branerexGetParameterCompletedEvent;
-                branerexGetParameterCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetParameterCompletedEventHandler outEvent = (branerexGetParameterCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetParameterCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetParameterCompletedEventHandler inEvent = this.branerexGetParameterCompletedEvent;
-                branerexGetParameterCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetParameterCompletedEventHandler outEvent = (branerexGetParameterCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetParameterCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetParameterCompletedEventHandler branerexGetParameterCompleted;
         
-        public event FindSimilarCompletedEventHandler FindSimilarCompleted {
-            add {
-                FindSimilarCompletedEventHandler inEvent = this.FindSimilarCompletedEvent;
-                FindSimilarCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    FindSimilarCompletedEventHandler outEvent = (FindSimilarCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.FindSimilarCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                FindSimilarCompletedEventHandler inEvent = this.FindSimilarCompletedEvent;
-                FindSimilarCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    FindSimilarCompletedEventHandler outEvent = (FindSimilarCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.FindSimilarCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event FindSimilarCompletedEventHandler FindSimilarCompleted;
         
-        public event branerexGetDuplicateInquiriesCompletedEventHandler branerexGetDuplicateInquiriesCompleted {
-            add {
-                branerexGetDuplicateInquiriesCompletedEventHandler inEvent = this.branerexGetDuplicateInquiriesCompletedEvent;
-                branerexGetDuplicateInquiriesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetDuplicateInquiriesCompletedEventHandler outEvent = (branerexGetDuplicateInquiriesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetDuplicateInquiriesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetDuplicateInquiriesCompletedEventHandler inEvent = this.branerexGetDuplicateInquiriesCompletedEvent;
-                branerexGetDuplicateInquiriesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetDuplicateInquiriesCompletedEventHandler outEvent = (branerexGetDuplicateInquiriesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetDuplicateInquiriesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetDuplicateInquiriesCompletedEventHandler branerexGetDuplicateInquiriesCompleted;
         
-        public event branerexGetAFISMappingCompletedEventHandler branerexGetAFISMappingCompleted {
-            add {
-                branerexGetAFISMappingCompletedEventHandler inEvent = this.branerexGetAFISMappingCompletedEvent;
-                branerexGetAFISMappingCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAFISMappingCompletedEventHandler outEvent = (branerexGetAFISMappingCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAFISMappingCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetAFISMappingCompletedEventHandler inEvent = this.branerexGetAFISMappingCompletedEvent;
-                branerexGetAFISMappingCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAFISMappingCompletedEventHandler outEvent = (branerexGetAFISMappingCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAFISMappingCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetAFISMappingCompletedEventHandler branerexGetAFISMappingCompleted;
         
-        public event branerexGetAFISInputCompletedEventHandler branerexGetAFISInputCompleted {
-            add {
-                branerexGetAFISInputCompletedEventHandler inEvent = this.branerexGetAFISInputCompletedEvent;
-                branerexGetAFISInputCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAFISInputCompletedEventHandler outEvent = (branerexGetAFISInputCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAFISInputCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetAFISInputCompletedEventHandler inEvent = this.branerexGetAFISInputCompletedEvent;
-                branerexGetAFISInputCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAFISInputCompletedEventHandler outEvent = (branerexGetAFISInputCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAFISInputCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetAFISInputCompletedEventHandler branerexGetAFISInputCompleted;
         
-        public event branerexGetClientTreeCompletedEventHandler branerexGetClientTreeCompleted {
-            add {
-                branerexGetClientTreeCompletedEventHandler inEvent = this.branerexGetClientTreeCompletedEvent;
-                branerexGetClientTreeCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetClientTreeCompletedEventHandler outEvent = (branerexGetClientTreeCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetClientTreeCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetClientTreeCompletedEventHandler inEvent = this.branerexGetClientTreeCompletedEvent;
-                branerexGetClientTreeCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetClientTreeCompletedEventHandler outEvent = (branerexGetClientTreeCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetClientTreeCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetClientTreeCompletedEventHandler branerexGetClientTreeCompleted;
         
-        public event branerexGetAgentsCompletedEventHandler branerexGetAgentsCompleted {
-            add {
-                branerexGetAgentsCompletedEventHandler inEvent = this.branerexGetAgentsCompletedEvent;
-                branerexGetAgentsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAgentsCompletedEventHandler outEvent = (branerexGetAgentsCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAgentsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetAgentsCompletedEventHandler inEvent = this.branerexGetAgentsCompletedEvent;
-                branerexGetAgentsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAgentsCompletedEventHandler outEvent = (branerexGetAgentsCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAgentsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetAgentsCompletedEventHandler branerexGetAgentsCompleted;
         
-        public event branerexGetClientPropertiesCompletedEventHandler branerexGetClientPropertiesCompleted {
-            add {
-                branerexGetClientPropertiesCompletedEventHandler inEvent = this.branerexGetClientPropertiesCompletedEvent;
-                branerexGetClientPropertiesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetClientPropertiesCompletedEventHandler outEvent = (branerexGetClientPropertiesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetClientPropertiesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetClientPropertiesCompletedEventHandler inEvent = this.branerexGetClientPropertiesCompletedEvent;
-                branerexGetClientPropertiesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetClientPropertiesCompletedEventHandler outEvent = (branerexGetClientPropertiesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetClientPropertiesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetClientPropertiesCompletedEventHandler branerexGetClientPropertiesCompleted;
         
-        public event branerexGetCountriesCompletedEventHandler branerexGetCountriesCompleted {
-            add {
-                branerexGetCountriesCompletedEventHandler inEvent = this.branerexGetCountriesCompletedEvent;
-                branerexGetCountriesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetCountriesCompletedEventHandler outEvent = (branerexGetCountriesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetCountriesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetCountriesCompletedEventHandler inEvent = this.branerexGetCountriesCompletedEvent;
-                branerexGetCountriesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetCountriesCompletedEventHandler outEvent = (branerexGetCountriesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetCountriesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetCountriesCompletedEventHandler branerexGetCountriesCompleted;
         
-        public event branerexGetItemTypesCompletedEventHandler branerexGetItemTypesCompleted {
-            add {
-                branerexGetItemTypesCompletedEventHandler inEvent = this.branerexGetItemTypesCompletedEvent;
-                branerexGetItemTypesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetItemTypesCompletedEventHandler outEvent = (branerexGetItemTypesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetItemTypesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetItemTypesCompletedEventHandler inEvent = this.branerexGetItemTypesCompletedEvent;
-                branerexGetItemTypesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetItemTypesCompletedEventHandler outEvent = (branerexGetItemTypesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetItemTypesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetItemTypesCompletedEventHandler branerexGetItemTypesCompleted;
         
-        public event branerexGetTablesCompletedEventHandler branerexGetTablesCompleted {
-            add {
-                branerexGetTablesCompletedEventHandler inEvent = this.branerexGetTablesCompletedEvent;
-                branerexGetTablesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetTablesCompletedEventHandler outEvent = (branerexGetTablesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetTablesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetTablesCompletedEventHandler inEvent = this.branerexGetTablesCompletedEvent;
-                branerexGetTablesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetTablesCompletedEventHandler outEvent = (branerexGetTablesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetTablesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetTablesCompletedEventHandler branerexGetTablesCompleted;
         
-        public event branerexGetItemTypeGroupsCompletedEventHandler branerexGetItemTypeGroupsCompleted {
-            add {
-                branerexGetItemTypeGroupsCompletedEventHandler inEvent = this.branerexGetItemTypeGroupsCompletedEvent;
-                branerexGetItemTypeGroupsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetItemTypeGroupsCompletedEventHandler outEvent = (branerexGetItemTypeGroupsCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetItemTypeGroupsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetItemTypeGroupsCompletedEventHandler inEvent = this.branerexGetItemTypeGroupsCompletedEvent;
-                branerexGetItemTypeGroupsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetItemTypeGroupsCompletedEventHandler outEvent = (branerexGetItemTypeGroupsCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetItemTypeGroupsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetItemTypeGroupsCompletedEventHandler branerexGetItemTypeGroupsCompleted;
         
-        public event branerexGetAddInfoCompletedEventHandler branerexGetAddInfoCompleted {
-            add {
-                branerexGetAddInfoCompletedEventHandler inEvent = this.branerexGetAddInfoCompletedEvent;
-                branerexGetAddInfoCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAddInfoCompletedEventHandler outEvent = (branerexGetAddInfoCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAddInfoCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetAddInfoCompletedEventHandler inEvent = this.branerexGetAddInfoCompletedEvent;
-                branerexGetAddInfoCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAddInfoCompletedEventHandler outEvent = (branerexGetAddInfoCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAddInfoCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetAddInfoCompletedEventHandler branerexGetAddInfoCompleted;
         
-        public event branerexGetRequestsCompletedEventHandler branerexGetRequestsCompleted {
-            add {
-                branerexGetRequestsCompletedEventHandler inEvent = this.branerexGetRequestsCompletedEvent;
-                branerexGetRequestsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetRequestsCompletedEventHandler outEvent = (branerexGetRequestsCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetRequestsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetRequestsCompletedEventHandler inEvent = this.branerexGetRequestsCompletedEvent;
-                branerexGetRequestsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetRequestsCompletedEventHandler outEvent = (branerexGetRequestsCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetRequestsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetRequestsCompletedEventHandler branerexGetRequestsCompleted;
         
-        public event branerexGetRequestCompletedEventHandler branerexGetRequestCompleted {
-            add {
-                branerexGetRequestCompletedEventHandler inEvent = this.branerexGetRequestCompletedEvent;
-                branerexGetRequestCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetRequestCompletedEventHandler outEvent = (branerexGetRequestCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetRequestCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetRequestCompletedEventHandler inEvent = this.branerexGetRequestCompletedEvent;
-                branerexGetRequestCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetRequestCompletedEventHandler outEvent = (branerexGetRequestCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetRequestCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetRequestCompletedEventHandler branerexGetRequestCompleted;
         
-        public event branerexGetRequestPropertiesCompletedEventHandler branerexGetRequestPropertiesCompleted {
-            add {
-                branerexGetRequestPropertiesCompletedEventHandler inEvent = this.branerexGetRequestPropertiesCompletedEvent;
-                branerexGetRequestPropertiesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetRequestPropertiesCompletedEventHandler outEvent = (branerexGetRequestPropertiesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetRequestPropertiesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetRequestPropertiesCompletedEventHandler inEvent = this.branerexGetRequestPropertiesCompletedEvent;
-                branerexGetRequestPropertiesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetRequestPropertiesCompletedEventHandler outEvent = (branerexGetRequestPropertiesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetRequestPropertiesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetRequestPropertiesCompletedEventHandler branerexGetRequestPropertiesCompleted;
         
-        public event branerexGetAgentNotificationsCompletedEventHandler branerexGetAgentNotificationsCompleted {
-            add {
-                branerexGetAgentNotificationsCompletedEventHandler inEvent = this.branerexGetAgentNotificationsCompletedEvent;
-                branerexGetAgentNotificationsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAgentNotificationsCompletedEventHandler outEvent = (branerexGetAgentNotificationsCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAgentNotificationsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetAgentNotificationsCompletedEventHandler inEvent = this.branerexGetAgentNotificationsCompletedEvent;
-                branerexGetAgentNotificationsCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetAgentNotificationsCompletedEventHandler outEvent = (branerexGetAgentNotificationsCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetAgentNotificationsCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetAgentNotificationsCompletedEventHandler branerexGetAgentNotificationsCompleted;
         
-        public event GetMetaInputCompletedEventHandler GetMetaInputCompleted {
-            add {
-                GetMetaInputCompletedEventHandler inEvent = this.GetMetaInputCompletedEvent;
-                GetMetaInputCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetMetaInputCompletedEventHandler outEvent = (GetMetaInputCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetMetaInputCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                GetMetaInputCompletedEventHandler inEvent = this.GetMetaInputCompletedEvent;
-                GetMetaInputCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    GetMetaInputCompletedEventHandler outEvent = (GetMetaInputCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.GetMetaInputCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event GetMetaInputCompletedEventHandler GetMetaInputCompleted;
         
-        public event branerexGetPrerequisitesCompletedEventHandler branerexGetPrerequisitesCompleted {
-            add {
-                branerexGetPrerequisitesCompletedEventHandler inEvent = this.branerexGetPrerequisitesCompletedEvent;
-                branerexGetPrerequisitesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetPrerequisitesCompletedEventHandler outEvent = (branerexGetPrerequisitesCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetPrerequisitesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexGetPrerequisitesCompletedEventHandler inEvent = this.branerexGetPrerequisitesCompletedEvent;
-                branerexGetPrerequisitesCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexGetPrerequisitesCompletedEventHandler outEvent = (branerexGetPrerequisitesCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexGetPrerequisitesCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexGetPrerequisitesCompletedEventHandler branerexGetPrerequisitesCompleted;
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/branerexLogin", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string branerexLogin(string aLogonXml) {
@@ -565,9 +166,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetParameterOperationCompleted(object arg) {
-            if ((this.branerexGetParameterCompletedEvent != null)) {
+            if ((this.branerexGetParameterCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetParameterCompletedEvent(this, new branerexGetParameterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetParameterCompleted(this, new branerexGetParameterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -593,9 +194,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnFindSimilarOperationCompleted(object arg) {
-            if ((this.FindSimilarCompletedEvent != null)) {
+            if ((this.FindSimilarCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.FindSimilarCompletedEvent(this, new FindSimilarCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.FindSimilarCompleted(this, new FindSimilarCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -621,9 +222,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetDuplicateInquiriesOperationCompleted(object arg) {
-            if ((this.branerexGetDuplicateInquiriesCompletedEvent != null)) {
+            if ((this.branerexGetDuplicateInquiriesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetDuplicateInquiriesCompletedEvent(this, new branerexGetDuplicateInquiriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetDuplicateInquiriesCompleted(this, new branerexGetDuplicateInquiriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -649,9 +250,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetAFISMappingOperationCompleted(object arg) {
-            if ((this.branerexGetAFISMappingCompletedEvent != null)) {
+            if ((this.branerexGetAFISMappingCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetAFISMappingCompletedEvent(this, new branerexGetAFISMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetAFISMappingCompleted(this, new branerexGetAFISMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -675,9 +276,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetAFISInputOperationCompleted(object arg) {
-            if ((this.branerexGetAFISInputCompletedEvent != null)) {
+            if ((this.branerexGetAFISInputCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetAFISInputCompletedEvent(this, new branerexGetAFISInputCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetAFISInputCompleted(this, new branerexGetAFISInputCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -701,9 +302,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetClientTreeOperationCompleted(object arg) {
-            if ((this.branerexGetClientTreeCompletedEvent != null)) {
+            if ((this.branerexGetClientTreeCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetClientTreeCompletedEvent(this, new branerexGetClientTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetClientTreeCompleted(this, new branerexGetClientTreeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -727,9 +328,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetAgentsOperationCompleted(object arg) {
-            if ((this.branerexGetAgentsCompletedEvent != null)) {
+            if ((this.branerexGetAgentsCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetAgentsCompletedEvent(this, new branerexGetAgentsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetAgentsCompleted(this, new branerexGetAgentsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -755,9 +356,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetClientPropertiesOperationCompleted(object arg) {
-            if ((this.branerexGetClientPropertiesCompletedEvent != null)) {
+            if ((this.branerexGetClientPropertiesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetClientPropertiesCompletedEvent(this, new branerexGetClientPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetClientPropertiesCompleted(this, new branerexGetClientPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -804,9 +405,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetCountriesOperationCompleted(object arg) {
-            if ((this.branerexGetCountriesCompletedEvent != null)) {
+            if ((this.branerexGetCountriesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetCountriesCompletedEvent(this, new branerexGetCountriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetCountriesCompleted(this, new branerexGetCountriesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -830,9 +431,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetItemTypesOperationCompleted(object arg) {
-            if ((this.branerexGetItemTypesCompletedEvent != null)) {
+            if ((this.branerexGetItemTypesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetItemTypesCompletedEvent(this, new branerexGetItemTypesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetItemTypesCompleted(this, new branerexGetItemTypesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -856,9 +457,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetTablesOperationCompleted(object arg) {
-            if ((this.branerexGetTablesCompletedEvent != null)) {
+            if ((this.branerexGetTablesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetTablesCompletedEvent(this, new branerexGetTablesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetTablesCompleted(this, new branerexGetTablesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -882,9 +483,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetItemTypeGroupsOperationCompleted(object arg) {
-            if ((this.branerexGetItemTypeGroupsCompletedEvent != null)) {
+            if ((this.branerexGetItemTypeGroupsCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetItemTypeGroupsCompletedEvent(this, new branerexGetItemTypeGroupsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetItemTypeGroupsCompleted(this, new branerexGetItemTypeGroupsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -908,9 +509,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetAddInfoOperationCompleted(object arg) {
-            if ((this.branerexGetAddInfoCompletedEvent != null)) {
+            if ((this.branerexGetAddInfoCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetAddInfoCompletedEvent(this, new branerexGetAddInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetAddInfoCompleted(this, new branerexGetAddInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -936,9 +537,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetRequestsOperationCompleted(object arg) {
-            if ((this.branerexGetRequestsCompletedEvent != null)) {
+            if ((this.branerexGetRequestsCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetRequestsCompletedEvent(this, new branerexGetRequestsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetRequestsCompleted(this, new branerexGetRequestsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -964,9 +565,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetRequestOperationCompleted(object arg) {
-            if ((this.branerexGetRequestCompletedEvent != null)) {
+            if ((this.branerexGetRequestCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetRequestCompletedEvent(this, new branerexGetRequestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetRequestCompleted(this, new branerexGetRequestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -992,9 +593,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetRequestPropertiesOperationCompleted(object arg) {
-            if ((this.branerexGetRequestPropertiesCompletedEvent != null)) {
+            if ((this.branerexGetRequestPropertiesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetRequestPropertiesCompletedEvent(this, new branerexGetRequestPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetRequestPropertiesCompleted(this, new branerexGetRequestPropertiesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -1042,9 +643,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetAgentNotificationsOperationCompleted(object arg) {
-            if ((this.branerexGetAgentNotificationsCompletedEvent != null)) {
+            if ((this.branerexGetAgentNotificationsCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetAgentNotificationsCompletedEvent(this, new branerexGetAgentNotificationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetAgentNotificationsCompleted(this, new branerexGetAgentNotificationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -1078,9 +679,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnGetMetaInputOperationCompleted(object arg) {
-            if ((this.GetMetaInputCompletedEvent != null)) {
+            if ((this.GetMetaInputCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.GetMetaInputCompletedEvent(this, new GetMetaInputCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetMetaInputCompleted(this, new GetMetaInputCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -1104,9 +705,9 @@ namespace LorraVan.Business.epcvOnline {
         }
         
         private void OnbranerexGetPrerequisitesOperationCompleted(object arg) {
-            if ((this.branerexGetPrerequisitesCompletedEvent != null)) {
+            if ((this.branerexGetPrerequisitesCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexGetPrerequisitesCompletedEvent(this, new branerexGetPrerequisitesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexGetPrerequisitesCompleted(this, new branerexGetPrerequisitesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

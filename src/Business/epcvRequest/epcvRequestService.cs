@@ -15,8 +15,6 @@ namespace LorraVan.Business.epcvRequest {
         private System.Threading.SendOrPostCallback branerexPutRequestOperationCompleted;
         
         private bool useDefaultCredentialsSetExplicitly;
-
-        private branerexPutRequestCompletedEventHandler branerexPutRequestCompletedEvent;
         
         public epcvRequestService() {
             this.Url = global::LorraVan.Business.Properties.Settings.Default.SmartUtils_epcvRequest_epcvRequestService;
@@ -53,26 +51,7 @@ namespace LorraVan.Business.epcvRequest {
             }
         }
         
-        public event branerexPutRequestCompletedEventHandler branerexPutRequestCompleted {
-            add {
-                branerexPutRequestCompletedEventHandler inEvent = this.branerexPutRequestCompletedEvent;
-                branerexPutRequestCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexPutRequestCompletedEventHandler outEvent = (branerexPutRequestCompletedEventHandler)System.Delegate.Combine(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexPutRequestCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-            remove {
-                branerexPutRequestCompletedEventHandler inEvent = this.branerexPutRequestCompletedEvent;
-                branerexPutRequestCompletedEventHandler comparand;
-                do {
-                    comparand = inEvent;
-                    branerexPutRequestCompletedEventHandler outEvent = (branerexPutRequestCompletedEventHandler)System.Delegate.Remove(comparand, value);
-                    inEvent = System.Threading.Interlocked.CompareExchange(ref this.branerexPutRequestCompletedEvent, outEvent, comparand);
-                } while ((object)inEvent != (object)comparand);
-            }
-        }
+        public event branerexPutRequestCompletedEventHandler branerexPutRequestCompleted;
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/branerexPutRequest", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string branerexPutRequest(string aLogonXml, string aArgument) {
@@ -96,9 +75,9 @@ namespace LorraVan.Business.epcvRequest {
         }
         
         private void OnbranerexPutRequestOperationCompleted(object arg) {
-            if ((this.branerexPutRequestCompletedEvent != null)) {
+            if ((this.branerexPutRequestCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.branerexPutRequestCompletedEvent(this, new branerexPutRequestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.branerexPutRequestCompleted(this, new branerexPutRequestCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
