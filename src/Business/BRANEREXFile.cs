@@ -398,12 +398,12 @@ namespace LorraVan.Business
 				// The section is a ';' separated list of names. Empty entries from leading,
 				// trailing or doubled separators are skipped, so "a;;b;" yields two documents.
 				// Only Name is filled in; Path stays unset.
-				string[] lList = lDocumentList.Split(';');
-				foreach (string lTemplate in lList)
+				string[] lDocumentNames = lDocumentList.Split(';');
+				foreach (string lDocumentName in lDocumentNames)
 				{
-					if (string.IsNullOrEmpty(lTemplate)) continue;
+					if (string.IsNullOrEmpty(lDocumentName)) continue;
 					Document lDocument = new Document();
-					lDocument.Name = lTemplate;
+					lDocument.Name = lDocumentName;
 					aDocumentList.Add(lDocument);
 				}
 			}
@@ -446,11 +446,11 @@ namespace LorraVan.Business
 					throw new ArgumentNullException("aFilename cannot be null");
 				// Snapshot of the names stored before any import. The removal pass below compares
 				// against this snapshot, not against the file after the imports.
-				DocumentList lFinalDocumentList = new DocumentList();
-				BRANEREXFile.GetDocumentList(aFilename, lFinalDocumentList);
+				DocumentList lStoredDocumentList = new DocumentList();
+				BRANEREXFile.GetDocumentList(aFilename, lStoredDocumentList);
 				foreach (Document lDocument in aDocumentList)
 				{
-					if (BRANEREXFile.DocumentExists(lFinalDocumentList, lDocument.Name))
+					if (BRANEREXFile.DocumentExists(lStoredDocumentList, lDocument.Name))
 					{//Document exists  -- Update
 						// A document with no Path is kept in the file as it is. Only entries with
 						// a Path are imported, whether new or existing.
@@ -469,11 +469,11 @@ namespace LorraVan.Business
 				}
 				// Any stored document whose name is absent from aDocumentList is deleted, so
 				// passing an empty list removes every document.
-				foreach (Document lFinalDocument in lFinalDocumentList)
+				foreach (Document lStoredDocument in lStoredDocumentList)
 				{//Removal of the documents
-					if (!BRANEREXFile.DocumentExists(aDocumentList, lFinalDocument.Name))
+					if (!BRANEREXFile.DocumentExists(aDocumentList, lStoredDocument.Name))
 					{//document should be should be removed from the branerex file
-						_branerexWrapper.DocumentDelete(aFilename, lFinalDocument.Name);
+						_branerexWrapper.DocumentDelete(aFilename, lStoredDocument.Name);
 					}
 				}
 			}
@@ -643,8 +643,7 @@ namespace LorraVan.Business
 				{
 					throw new ArgumentNullException("aFilename cannot be null");
 				}
-				string lData = _branerexWrapper.DataReadString(aFileName);
-				return lData;
+				return _branerexWrapper.DataReadString(aFileName);
 			}
 		}
 
@@ -714,8 +713,8 @@ namespace LorraVan.Business
 		{
 			// Takes the lock through the call. A missing section yields null, which is passed to
 			// Assign as is.
-			AddInfoReport lData = BRANEREXFile.GetAddInfo(aFileName);
-			aAddInfoReport.Assign(lData);
+			AddInfoReport lAddInfoReport = BRANEREXFile.GetAddInfo(aFileName);
+			aAddInfoReport.Assign(lAddInfoReport);
 		}
 
 		/// <summary>
@@ -818,8 +817,7 @@ namespace LorraVan.Business
 				{
 					throw new ArgumentNullException("aFilename cannot be null");
 				}
-				string lData = _branerexWrapper.IdentifierString(aFilename);
-				return lData;
+				return _branerexWrapper.IdentifierString(aFilename);
 			}
 		}
 		#endregion
@@ -907,12 +905,12 @@ namespace LorraVan.Business
 				string lDocumentList = _branerexWrapper.PrerequisiteDocumentsReadString(aFilename);
 				// Same ';' separated name format and empty-entry skipping as GetDocumentList, but
 				// read from the prerequisite section.
-				string[] lList = lDocumentList.Split(';');
-				foreach (string lTemplate in lList)
+				string[] lDocumentNames = lDocumentList.Split(';');
+				foreach (string lDocumentName in lDocumentNames)
 				{
-					if (string.IsNullOrEmpty(lTemplate)) continue;
+					if (string.IsNullOrEmpty(lDocumentName)) continue;
 					Document lDocument = new Document();
-					lDocument.Name = lTemplate;
+					lDocument.Name = lDocumentName;
 					aDocumentList.Add(lDocument);
 				}
 			}
@@ -954,11 +952,11 @@ namespace LorraVan.Business
 				// Same sync rules as SetDocumentList: entries with a Path are imported, and stored
 				// names absent from aDocumentList are deleted. Case is ignored throughout, and an
 				// empty list removes every prerequisite document.
-				DocumentList lFinalDocumentList = new DocumentList();
-				BRANEREXFile.GetPrerequisiteDocumentList(aFilename, lFinalDocumentList);
+				DocumentList lStoredDocumentList = new DocumentList();
+				BRANEREXFile.GetPrerequisiteDocumentList(aFilename, lStoredDocumentList);
 				foreach (Document lDocument in aDocumentList)
 				{
-					if (BRANEREXFile.PrerequisiteDocumentExists(lFinalDocumentList, lDocument.Name))
+					if (BRANEREXFile.PrerequisiteDocumentExists(lStoredDocumentList, lDocument.Name))
 					{//Document exists  -- Update
 						if (!string.IsNullOrEmpty(lDocument.Path))
 						{
@@ -973,11 +971,11 @@ namespace LorraVan.Business
 						}
 					}
 				}
-				foreach (Document lFinalDocument in lFinalDocumentList)
+				foreach (Document lStoredDocument in lStoredDocumentList)
 				{//Removal of the documents
-					if (!BRANEREXFile.PrerequisiteDocumentExists(aDocumentList, lFinalDocument.Name))
+					if (!BRANEREXFile.PrerequisiteDocumentExists(aDocumentList, lStoredDocument.Name))
 					{//document should be should be removed from the branerex file
-						_branerexWrapper.PrerequisiteDocumentDelete(aFilename, lFinalDocument.Name);
+						_branerexWrapper.PrerequisiteDocumentDelete(aFilename, lStoredDocument.Name);
 					}
 				}
 			}

@@ -1559,7 +1559,7 @@ namespace LorraVan.Business
         #region Private Fields
         private int _clientKey = -1;
         private int _prerequisiteKey = -1;
-        private int _imageGroupKey = -1;
+        private int _prerequisiteGroupKey = -1;
         private List<string> _documents = new List<string>();
         #endregion
 
@@ -1588,19 +1588,15 @@ namespace LorraVan.Business
             }
         }
 
-        /// <summary>
-        /// This property reads and writes _imageGroupKey. Its XML element is still named
-        /// PrerequisiteGroupKey, after the property and not the field.
-        /// </summary>
         public int PrerequisiteGroupKey
         {
             get
             {
-                return _imageGroupKey;
+                return _prerequisiteGroupKey;
             }
             set
             {
-                _imageGroupKey = value;
+                _prerequisiteGroupKey = value;
             }
         }
 
