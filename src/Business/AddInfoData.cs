@@ -96,9 +96,9 @@ namespace LorraVan.Business
 			{
 				// With no name given, a GUID without dashes names a new file in the user temp
 				// folder, e.g. "3f2a...9c.ksa".
-				string vTempFileName = System.Guid.NewGuid().ToString();
-				vTempFileName = vTempFileName.ToString().Replace ("-", "");
-				vFileName = Path.Combine(Path.GetTempPath(), vTempFileName + ".ksa");			
+				string vGuidName = System.Guid.NewGuid().ToString();
+				vGuidName = vGuidName.Replace ("-", "");
+				vFileName = Path.Combine(Path.GetTempPath(), vGuidName + ".ksa");			
 			}
 			AddInfoFile vAddInfoFile = new AddInfoFile();
 			if (aAddInfoReport != null)
@@ -185,12 +185,12 @@ namespace LorraVan.Business
 			vService.EnableDecompression = true;
 			// The handler removes itself when it runs, so each call adds and removes exactly one
 			// subscription.
-			vService.branerexGetAddInfoCompleted += new branerexGetAddInfoCompletedEventHandler(vService_branerexGeAddInfoCompleted);
+			vService.branerexGetAddInfoCompleted += new branerexGetAddInfoCompletedEventHandler(vService_branerexGetAddInfoCompleted);
 			vService.branerexGetAddInfoAsync(vLogonToken, aUserState);
 		}
-		private void vService_branerexGeAddInfoCompleted(object sender, branerexGetAddInfoCompletedEventArgs e)
+		private void vService_branerexGetAddInfoCompleted(object sender, branerexGetAddInfoCompletedEventArgs e)
 		{
-			(sender as epcvOnlineService).branerexGetAddInfoCompleted -= new branerexGetAddInfoCompletedEventHandler(vService_branerexGeAddInfoCompleted);
+			(sender as epcvOnlineService).branerexGetAddInfoCompleted -= new branerexGetAddInfoCompletedEventHandler(vService_branerexGetAddInfoCompleted);
 
 			AsyncCompletedEventArgs vArgs = new AsyncCompletedEventArgs();
 			AsyncUserState vUserState = (AsyncUserState)e.UserState;

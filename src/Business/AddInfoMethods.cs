@@ -37,9 +37,9 @@ namespace LorraVan.Business
             // already stored for this report.
             string[] vDocuments = new LorraVan.Business.AddInfoData().GetDocuments(aAddInfoReport);
 
-            foreach (string vFileName in vDocuments)
+            foreach (string vDocumentName in vDocuments)
             {
-                if (vFileName.ToLower() == aDocumentName.ToLower())
+                if (vDocumentName.ToLower() == aDocumentName.ToLower())
                 {
                     throw new Exception("Document already exists");
                 }
@@ -60,9 +60,9 @@ namespace LorraVan.Business
 
             string[] vDocuments = new LorraVan.Business.AddInfoData().GetDocuments(aAddInfoReport);
 
-            foreach (string vFileName in vDocuments)
+            foreach (string vDocumentName in vDocuments)
             {
-                if (vFileName.ToLower() == aDocumentName.ToLower())
+                if (vDocumentName.ToLower() == aDocumentName.ToLower())
                 {
                     vFound = true;
                     break;

@@ -14,8 +14,7 @@ namespace LorraVan.Business
 		{
 			if (aUserLogon == null) throw new ArgumentNullException("aUserLogon");
 			ClientData vClientData = new ClientData();
-			ClientList vClientList = vClientData.GetClientList(aUserLogon);
-			return vClientList;
+			return vClientData.GetClientList(aUserLogon);
 		}
 
 		public void GetClientListAsync(UserLogon aUserLogon, AsyncUserState aUserState)
@@ -41,8 +40,7 @@ namespace LorraVan.Business
         {
             if (aUserLogon == null) throw new ArgumentNullException("aUserLogon");
             ClientData vClientData = new ClientData();
-            AgentList vAgentList = vClientData.GetAgentList(aUserLogon);
-            return vAgentList;
+            return vClientData.GetAgentList(aUserLogon);
         }
 
         public void GetAgentListAsync(UserLogon aUserLogon, AsyncUserState aUserState)
@@ -67,8 +65,7 @@ namespace LorraVan.Business
             if (aUserLogon == null) throw new ArgumentNullException("aUserLogon");
 
             ClientData vClientData = new ClientData();
-            AgentList vAgentList = vClientData.GetAdministrationAgentList(aUserLogon);
-            return vAgentList;
+            return vClientData.GetAdministrationAgentList(aUserLogon);
         }
 
         public Agent GetAgent(UserLogon aUserLogon)
@@ -76,8 +73,7 @@ namespace LorraVan.Business
             if (aUserLogon == null) throw new ArgumentNullException("aUserLogon");
 
             ClientData vClientData = new ClientData();
-            Agent vAgent = vClientData.GetAgent(aUserLogon);
-            return vAgent;
+            return vClientData.GetAgent(aUserLogon);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace LorraVan.Business
             if (aUserLogon == null) throw new ArgumentNullException("aUserLogon");
 
             CountryData vCountryData = new CountryData();
-            CountryList vCountryList = vCountryData.GetCountryList(aUserLogon);
-            return vCountryList;
+            return vCountryData.GetCountryList(aUserLogon);
         }
 
         /// <summary>

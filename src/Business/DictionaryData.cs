@@ -73,9 +73,9 @@ namespace LorraVan.Business
 
                     vAsyncArgs.Result = vFindSimilarResult;
                 }
-                catch (Exception aExc)
+                catch (Exception vEx)
                 {
-                    vAsyncArgs.Error = aExc;
+                    vAsyncArgs.Error = vEx;
                 }
             }
             finally

@@ -123,20 +123,20 @@ namespace LorraVan.Business
             // thrown exceptions.
             string sResult = vService.branerexPutFinger(sLogon, sFinger);
 
-            PutFingerResultXml aResult = XmlUtilities.DeserializeFromXml(sResult, typeof(PutFingerResultXml)) as PutFingerResultXml;
-            if (aResult.Status.Code != 0)
+            PutFingerResultXml xResult = XmlUtilities.DeserializeFromXml(sResult, typeof(PutFingerResultXml)) as PutFingerResultXml;
+            if (xResult.Status.Code != 0)
             {
-                throw new Exception(aResult.Status.Description);
+                throw new Exception(xResult.Status.Description);
             }
 
             // A key of zero or below is treated as failure even when the status code reports
             // success, so callers only ever receive a positive key.
-            if (aResult.FingerPrintHostExt.FingerPrintHostKey <= 0)
+            if (xResult.FingerPrintHostExt.FingerPrintHostKey <= 0)
             {
                 throw new Exception("Fingerprinthostkey must be greater than 0.");
             }
 
-            return aResult.FingerPrintHostExt.FingerPrintHostKey;
+            return xResult.FingerPrintHostExt.FingerPrintHostKey;
         }
     }
 }

@@ -29,8 +29,8 @@ namespace LorraVan.Business
             string vArgumentListXmlString = XmlUtilities.SerializeToXml(vArgumentListXml, typeof(ArgumentListXml));
 
             epcvOnlineService vService = new epcvOnlineService().ApplyLorraVanDefaults();
-            string vAccountListString = vService.branerexGetDuplicateInquiries(vUserLogonXmlString, vArgumentListXmlString);
-            InquiryDuplicateResultXml vInqDuplicateListResult = (InquiryDuplicateResultXml)XmlUtilities.DeserializeFromXml(vAccountListString, typeof(InquiryDuplicateResultXml));
+            string vResultXmlString = vService.branerexGetDuplicateInquiries(vUserLogonXmlString, vArgumentListXmlString);
+            InquiryDuplicateResultXml vInqDuplicateListResult = (InquiryDuplicateResultXml)XmlUtilities.DeserializeFromXml(vResultXmlString, typeof(InquiryDuplicateResultXml));
 
             if (vInqDuplicateListResult.Status.Code != 0)
                 throw new Exception(vInqDuplicateListResult.Status.Description);

@@ -84,8 +84,6 @@ namespace LorraVan.Business
 			if (aFolder.Location.Type == LocationType.File)
 			{
 				string vPath = aFolder.Name;
-				string vRetPath = null;
-
 				for (Folder f = aFolder.ParentFolder; f != null; f = f.ParentFolder)
 				{
 					vPath = Path.Combine(f.Name, vPath);
@@ -95,7 +93,7 @@ namespace LorraVan.Business
 				// The new path is the old folder's parent directory plus aNewName, so the folder
 				// is renamed in place and never moved to another parent. The full new path is
 				// returned to the caller.
-				vRetPath = Path.GetDirectoryName(vPath) + @"\" + aNewName;
+				string vRetPath = Path.GetDirectoryName(vPath) + @"\" + aNewName;
 
 				Directory.Move(vPath, vRetPath);
 				return vRetPath;
@@ -150,10 +148,10 @@ namespace LorraVan.Business
 
 			FolderList vFolderList = new FolderList();
 
-			foreach (string item in vDirList)
+			foreach (string vDirectory in vDirList)
 			{
 				Folder f = new Folder();
-				f.Name = Path.GetFileName(item);
+				f.Name = Path.GetFileName(vDirectory);
 
 				vFolderList.Add(f);
 			}

@@ -24,8 +24,7 @@ namespace LorraVan.Business
 
         public LocationList GetLocationListFromFile(String aFileName)
         {
-            LocationList lLocationList = _locationData.GetLocationListFromFile(aFileName);
-            return lLocationList;
+            return _locationData.GetLocationListFromFile(aFileName);
         }
 
         public void LoadLocationListFromFile(LocationList aLocationList, String aFileName)
@@ -274,12 +273,10 @@ namespace LorraVan.Business
             //If this folder is the root folder then we are checking to see if all default system special folders exist..
             if (aFolder.Type == FolderType.Root)
             {
-                Folder lFldr = null;
-
                 // Each standard folder is looked up by name without regard to case. A folder that
                 // already exists under that name has its type forced to the standard one, so it
                 // becomes undeletable.
-                lFldr = GetFolderByName(aFolder.Folders, "Draft");
+                Folder lFldr = GetFolderByName(aFolder.Folders, "Draft");
                 if (lFldr == null)
                 {
                     lFldr = new Folder("Draft", FolderType.Draft, aFolder.Location, aFolder);
@@ -333,9 +330,8 @@ namespace LorraVan.Business
 
             // Folders found in storage that the tree lacks are attached as User folders. Tree
             // entries with no counterpart in storage are not removed here.
-            foreach (Folder lFolder_ in lDirectories)
+            foreach (Folder lFolder in lDirectories)
             {
-                Folder lFolder = lFolder_;
                 if (GetFolderByName(aFolder.Folders, lFolder.Name) == null)
                 {
                     lFolder.Type = FolderType.User;
@@ -347,9 +343,8 @@ namespace LorraVan.Business
             {
                 // Recursion covers the standard folders just added as well, so their storage
                 // contents are picked up too.
-                foreach (Folder lFolder_ in aFolder.Folders)
+                foreach (Folder lFolder in aFolder.Folders)
                 {
-                    Folder lFolder = lFolder_;
                     RefreshFolder(lFolder, true);
                 }
             }

@@ -21,10 +21,10 @@ namespace LorraVan.Business
 			// Execute service method
 			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
-			string vRetGetAgentNotificiation = vService.branerexGetAgentNotifications(vLoginArg);
+			string vRetGetAgentNotification = vService.branerexGetAgentNotifications(vLoginArg);
 
 			// Deserialize outcome
-			GetAgentNotificationsXml vNotificationXml = XmlUtilities.DeserializeFromXml(vRetGetAgentNotificiation, typeof(GetAgentNotificationsXml)) as GetAgentNotificationsXml;
+			GetAgentNotificationsXml vNotificationXml = XmlUtilities.DeserializeFromXml(vRetGetAgentNotification, typeof(GetAgentNotificationsXml)) as GetAgentNotificationsXml;
 
 			// Validate outcome
 			if (vNotificationXml.Status.Code != 0)
@@ -106,10 +106,10 @@ namespace LorraVan.Business
 			// Execute service method
 			epcvOnlineService vService = new epcvOnlineService();
 			vService.EnableDecompression = true;
-			string vRetPutAgentNotificiation = vService.branerexPutAgentNotification(vLoginArg, vNotificationArg);
+			string vRetPutAgentNotification = vService.branerexPutAgentNotification(vLoginArg, vNotificationArg);
 
 			// Deserialize outcome
-			GetPutAgentNotificationsXml vNotificationXml = XmlUtilities.DeserializeFromXml(vRetPutAgentNotificiation, typeof(GetPutAgentNotificationsXml)) as GetPutAgentNotificationsXml;
+			GetPutAgentNotificationsXml vNotificationXml = XmlUtilities.DeserializeFromXml(vRetPutAgentNotification, typeof(GetPutAgentNotificationsXml)) as GetPutAgentNotificationsXml;
 
 			// Validate outcome
 			if (vNotificationXml.Status.Code != 0)

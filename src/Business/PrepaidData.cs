@@ -24,13 +24,13 @@ namespace LorraVan.Business
 			string vRetPrepaidPoolRes = vService.GetPrepaidPoolTotals( vLoginArg, "" );
 
 			// Deserialize outcome
-			GetPrepaidPoolTotalsResultXml vStatusXml = XmlUtilities.DeserializeFromXml( vRetPrepaidPoolRes, typeof( GetPrepaidPoolTotalsResultXml ) ) as GetPrepaidPoolTotalsResultXml;
+			GetPrepaidPoolTotalsResultXml vPrepaidPoolXml = XmlUtilities.DeserializeFromXml( vRetPrepaidPoolRes, typeof( GetPrepaidPoolTotalsResultXml ) ) as GetPrepaidPoolTotalsResultXml;
 
 			// Validated outcome
-			if ( vStatusXml.Status.Code != 0 )
-				throw new Exception( vStatusXml.Status.Description );
+			if ( vPrepaidPoolXml.Status.Code != 0 )
+				throw new Exception( vPrepaidPoolXml.Status.Description );
 
-			return vStatusXml.PrepaidPoolList;
+			return vPrepaidPoolXml.PrepaidPoolList;
 		}
 		#endregion REMOTE METHODS
 	}

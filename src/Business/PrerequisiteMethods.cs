@@ -9,9 +9,7 @@ namespace LorraVan.Business
             if (aUserLogon == null) throw new ArgumentNullException("aUserLogon");
 
             PrerequisiteData lPrerequisiteData = new PrerequisiteData();
-            PrerequisiteGroupExList lPrerequisiteGroupList = lPrerequisiteData.GetPrerequisiteGroupList(aUserLogon);
-
-            return lPrerequisiteGroupList;
+            return lPrerequisiteData.GetPrerequisiteGroupList(aUserLogon);
         }
 
         public void GetPrerequisiteGroupListAsync(UserLogon aUserLogon, AsyncUserState aUserState)
