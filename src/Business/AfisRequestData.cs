@@ -319,9 +319,9 @@ namespace LorraVan.Business
         /// </summary>
         public AFISRequest CreateAfisRequest()
         {
-            string vOrgFileName = Guid.NewGuid().ToString();
-            vOrgFileName = vOrgFileName.ToString().Replace("-", "");
-            string vFileName = Path.Combine(Path.GetTempPath(),vOrgFileName + ".ksf");
+            string vRequestId = Guid.NewGuid().ToString();
+            vRequestId = vRequestId.Replace("-", "");
+            string vFileName = Path.Combine(Path.GetTempPath(),vRequestId + ".ksf");
             // Create a file
             return CreateFileAfisRequest(vFileName);
         }
@@ -439,10 +439,10 @@ namespace LorraVan.Business
             // that does not exist is returned unchanged.
             if (File.Exists(aFilename))
             {
-                string vOrgFileName = Guid.NewGuid().ToString();
-                vOrgFileName = vOrgFileName.ToString().Replace("-", "");
-                string vTempFileName = Path.Combine(Path.GetDirectoryName(aFilename), vOrgFileName + Path.GetExtension(aFilename));
-                return NewFileName(vTempFileName);
+                string vRequestId = Guid.NewGuid().ToString();
+                vRequestId = vRequestId.Replace("-", "");
+                string vNewFileName = Path.Combine(Path.GetDirectoryName(aFilename), vRequestId + Path.GetExtension(aFilename));
+                return NewFileName(vNewFileName);
             }
             return aFilename;
         }
@@ -585,8 +585,8 @@ namespace LorraVan.Business
             }
             vFolderPath = Path.Combine(aFolder.Location.Reference, vFolderPath);
 
-            string[] vFileInfos = Directory.GetFiles(vFolderPath, "*.ksf");
-            return vFileInfos.Length;
+            string[] vFilePaths = Directory.GetFiles(vFolderPath, "*.ksf");
+            return vFilePaths.Length;
         }
         #endregion        
     }

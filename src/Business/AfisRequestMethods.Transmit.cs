@@ -17,13 +17,11 @@ namespace LorraVan.Business
                 FileUtilities.LogDebug("TransmitFinger - Start");
 
                 TransferFileWrapper vTransferFileWrapper = new TransferFileWrapper();
-                vTransferFileWrapper.ProgressChanged += new TransferFileWrapper.ProgressChangedDelegate(aProgressChangedDelegate);
-                vTransferFileWrapper.WorkerCompleted += new TransferFileWrapper.WorkerCompletedDelegate(aProgressCompletedDelegate);
+                vTransferFileWrapper.ProgressChanged += aProgressChangedDelegate;
+                vTransferFileWrapper.WorkerCompleted += aProgressCompletedDelegate;
                 vTransferFileWrapper.StartUploadSync(TransferFileWrapper.UploadType.FingerPrint, aUserLogon, -1, -1, -1, -1, -1, ((AfisFileRequest)aAFISRequest).Filename);
-                // A new delegate wrapping the same target and method compares equal to the one
-                // added, so this removal detaches it.
-                vTransferFileWrapper.ProgressChanged -= new TransferFileWrapper.ProgressChangedDelegate(aProgressChangedDelegate);
-                vTransferFileWrapper.WorkerCompleted -= new TransferFileWrapper.WorkerCompletedDelegate(aProgressCompletedDelegate);
+                vTransferFileWrapper.ProgressChanged -= aProgressChangedDelegate;
+                vTransferFileWrapper.WorkerCompleted -= aProgressCompletedDelegate;
 
                 FileUtilities.LogDebug("TransmitFinger - End");
             }

@@ -62,8 +62,7 @@ namespace LorraVan.Business
         /// <returns>An initialized AFIS request</returns>
         public AFISRequest GetAfisRequestFromFile(String aFilename)
         {
-            AFISRequest vAFISRequest = _afisRequestData.GetAfisRequestFromFile(aFilename);
-            return vAFISRequest;
+            return _afisRequestData.GetAfisRequestFromFile(aFilename);
         }
 
         /// <summary>
@@ -111,7 +110,6 @@ namespace LorraVan.Business
             // save with an exception.
             if (aAFISRequest == null) throw new ArgumentNullException("aAFISRequest");
 
-            List<String> vErrorMessages = new List<String>();
             StringCollection vMissingFields = aAFISRequest.ValidateRequiredFields();
 
             if (vMissingFields.Count > 0)

@@ -315,8 +315,8 @@ namespace LorraVan.Business
         {
             if (System.IO.File.Exists(aFilename))
             {
-                string aNewFilename = Path.Combine(Path.GetDirectoryName(aFilename), Path.GetFileNameWithoutExtension(aFilename) + aCounter.ToString() + Path.GetExtension(aFilename));
-                return NewFileName(aNewFilename, aCounter++);
+                string vNewFileName = Path.Combine(Path.GetDirectoryName(aFilename), Path.GetFileNameWithoutExtension(aFilename) + aCounter.ToString() + Path.GetExtension(aFilename));
+                return NewFileName(vNewFileName, aCounter++);
             }
             else
                 return aFilename;
@@ -372,10 +372,9 @@ namespace LorraVan.Business
             string vRequestXmlString = XmlUtilities.SerializeToXml(vRequestXml, typeof(PutRequestXml));
 
             epcvRequestService vService = new epcvRequestService();
-            string vResult = "";
             // The reply is an XML string carrying a status and the request as the service recorded
             // it.
-            vResult = vService.branerexPutRequest(vLogonXmlString, vRequestXmlString);
+            string vResult = vService.branerexPutRequest(vLogonXmlString, vRequestXmlString);
             
             PutRequestResultXml vResultXml = XmlUtilities.DeserializeFromXml(vResult, typeof(PutRequestResultXml)) as PutRequestResultXml;
             // Any non-zero status code becomes an exception whose message is the service's
@@ -431,9 +430,9 @@ namespace LorraVan.Business
                     // On success Result holds the service's copy of the request.
                     vArgs.Result = vResultXml.Request;
                 }
-                catch (Exception aE)
+                catch (Exception vError)
                 {
-                    vArgs.Error = aE;
+                    vArgs.Error = vError;
                 }
             }
             finally
@@ -487,7 +486,7 @@ namespace LorraVan.Business
             // Removing the hyphens leaves the GUID's 32 hex digits, which become the file's base
             // name.
             string vRequestId = System.Guid.NewGuid().ToString();
-            vRequestId = vRequestId.ToString().Replace("-", "");
+            vRequestId = vRequestId.Replace("-", "");
             string vRequestFileName = Path.Combine(Path.GetTempPath(), vRequestId + aFileExtension);
 
             return CreateFileRequest(vRequestFileName);
@@ -524,12 +523,12 @@ namespace LorraVan.Business
         /// Updates the request key.
         /// </summary>
         /// <param name="aRequest">The request.</param>
-        /// <param name="vResultXml">The result XML.</param>
-        private void UpdateRequestKey(Request aRequest, PutRequestResultXml vResultXml)
+        /// <param name="aResultXml">The result XML.</param>
+        private void UpdateRequestKey(Request aRequest, PutRequestResultXml aResultXml)
         {
             // Takes the key the service assigned and writes the request straight into its main
             // file, bypassing the working copy.
-            aRequest.RequestKey = vResultXml.Request.RequestKey;
+            aRequest.RequestKey = aResultXml.Request.RequestKey;
             BRANEREXFile.PutRequest((aRequest as FileRequest).Filename,aRequest);
 
         }
@@ -627,9 +626,9 @@ namespace LorraVan.Business
 
             // Copy then delete acts as a move of the main file into the destination folder; the
             // old working copy is deleted too.
-            BRANEREXFile.FileCopy((aRequest as FileRequest).Filename, vFilePath);
-            BRANEREXFile.FileDelete((aRequest as FileRequest).Filename);
-            BRANEREXFile.FileDelete((aRequest as FileRequest).TempFileName);
+            BRANEREXFile.FileCopy(vRequest.Filename, vFilePath);
+            BRANEREXFile.FileDelete(vRequest.Filename);
+            BRANEREXFile.FileDelete(vRequest.TempFileName);
 
             // The request is reloaded from its new location and opened, which creates a fresh
             // working copy beside it.
@@ -676,13 +675,13 @@ namespace LorraVan.Business
             _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this._backgroundWorker_RunWorkerCompleted);
             // The argument order is fixed: index 0 holds the folder and index 1 the user state, as
             // _backgroundWorker_DoWork reads them.
-            object[] aArgument = new object[2];
-            aArgument[0] = aFolder;
-            aArgument[1] = aUserState;
+            object[] vArguments = new object[2];
+            vArguments[0] = aFolder;
+            vArguments[1] = aUserState;
 
             // GetFileRequests runs on a thread-pool thread; BackgroundWorker raises
             // RunWorkerCompleted on the caller's synchronization context when one exists.
-            _backgroundWorker.RunWorkerAsync(aArgument);
+            _backgroundWorker.RunWorkerAsync(vArguments);
         }
 
         /// <summary>
@@ -708,9 +707,9 @@ namespace LorraVan.Business
                 vArgs.Error = e.Error;
                 vArgs.UserState = vUserState;
             }
-            catch (Exception aException)
+            catch (Exception vError)
             {
-                vArgs.Error = aException;
+                vArgs.Error = vError;
             }
             finally
             {
@@ -836,8 +835,6 @@ namespace LorraVan.Business
             }
 
             vDirectoryPath = Path.Combine(aFolder.Location.Reference, vDirectoryPath);
-            RequestList vRequestList = new RequestList();
-            
             string[] vFiles = Directory.GetFiles(vDirectoryPath, "*.branerex");
             // The count can differ from GetFileRequests, which skips files that vanish before they
             // are loaded.
@@ -929,16 +926,15 @@ namespace LorraVan.Business
                 {
                     // Deserializes the reply string; a failure here is caught below and reported
                     // through vArgs.Error.
-                    object vXml = XmlUtilities.DeserializeFromXml(e.Result, typeof(GetRequestsResultXml));
-                    GetRequestsResultXml vGetRequestsResultXml = vXml as GetRequestsResultXml;
+                    GetRequestsResultXml vGetRequestsResultXml = XmlUtilities.DeserializeFromXml(e.Result, typeof(GetRequestsResultXml)) as GetRequestsResultXml;
                     if (vGetRequestsResultXml.Status.Code != 0) throw new Exception(vGetRequestsResultXml.Status.Description);
 
                     // On success Result holds the ExtReportRequestList from the reply.
                     vArgs.Result = vGetRequestsResultXml.ExtReportRequestList;
                 }
-                catch (Exception aE)
+                catch (Exception vError)
                 {
-                    vArgs.Error = aE;
+                    vArgs.Error = vError;
                 }
             }
             finally
@@ -1034,9 +1030,9 @@ namespace LorraVan.Business
                     // Result is the raw reply XML, as returned by the synchronous GetRequest.
                     vArgs.Result = e.Result;
                 }
-                catch (Exception aE)
+                catch (Exception vError)
                 {
-                    vArgs.Error = aE;
+                    vArgs.Error = vError;
                 }
             }
             finally
@@ -1105,9 +1101,9 @@ namespace LorraVan.Business
                     vArgs.UserData = vList.ArgumentList.ArgumentByName("XslUrl");
                     vArgs.Result = e.Result;
                 }
-                catch (Exception aE)
+                catch (Exception vError)
                 {
-                    vArgs.Error = aE;
+                    vArgs.Error = vError;
                 }
             }
             finally
@@ -1502,11 +1498,11 @@ namespace LorraVan.Business
 
 
             CloneRequestXml vCloneRequestXml = new CloneRequestXml(aArgumentList);
-            string vCloneRequest = XmlUtilities.SerializeToXml(vCloneRequestXml, typeof(CloneRequestXml));
+            string vCloneRequestXmlString = XmlUtilities.SerializeToXml(vCloneRequestXml, typeof(CloneRequestXml));
 
             epcvOnlineService vService = new epcvOnlineService();
             vService.EnableDecompression = true;
-            string vResult = vService.branerexCloneRequest(vLogonXmlString, vCloneRequest);
+            string vResult = vService.branerexCloneRequest(vLogonXmlString, vCloneRequestXmlString);
             PutRequestResultXml vResultXml = (PutRequestResultXml)XmlUtilities.DeserializeFromXml(vResult, typeof(PutRequestResultXml));
            
             // The message carries the code in brackets: a description "Denied" with code 5 gives
