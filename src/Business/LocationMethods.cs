@@ -209,9 +209,6 @@ namespace LorraVan.Business
             if (aFolder == null) throw new ArgumentNullException("aFolder");
             if (GetFolderByName(aParentFolder.Folders, aFolder.Name) != null)
                 throw new Exception("Folder with the specified name already exists");
-         
-            if (GetFolderByName(aParentFolder.Folders, aFolder.Name) != null)
-                throw new Exception("Folder with the specified name already exists");
 
             ValidateFolder(aFolder);
 
