@@ -110,7 +110,7 @@ namespace Weltadex.PCV.Business.AFIS
 		}
 		#endregion
 
-		#region Proerties
+		#region Properties
 		[XmlElement("Identifier")]
 		public string Identifier
 		{

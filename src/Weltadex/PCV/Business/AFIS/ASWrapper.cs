@@ -171,7 +171,7 @@ namespace Weltadex.PCV.Business.AFIS
         static extern unsafe int ASLoadUserProfilePackage(byte* i_puc_UserProfilePackage, int i_i_UserProfilePackageSize);
 
         [DllImport("ASIntegrationDll.dll", CallingConvention = CallingConvention.StdCall)]
-        static extern unsafe int ASRetrieveUserProfilePackageStaticData(byte* i_puc_UserProfilePackage, int i_i_UserProfilePackageSize, byte* o_puc_ASUserProfilePackageStatisData);
+        static extern unsafe int ASRetrieveUserProfilePackageStaticData(byte* i_puc_UserProfilePackage, int i_i_UserProfilePackageSize, byte* o_puc_ASUserProfilePackageStaticData);
 
         [DllImport("ASIntegrationDll.dll", CallingConvention = CallingConvention.StdCall)]
         static extern unsafe int ASDisplayOfflineFingerDataEx(byte* i_puc_DataPackage, int i_i_ASOfflineDataPackageSize,
@@ -245,7 +245,7 @@ namespace Weltadex.PCV.Business.AFIS
             int length = 100;
             byte[] lastMessage = new byte[length];
 
-            int ret = ASGetLastMessage(ref lastReturnCode, lastMessage);
+            ASGetLastMessage(ref lastReturnCode, lastMessage);
 
             StringBuilder message = new StringBuilder();
 
@@ -270,7 +270,7 @@ namespace Weltadex.PCV.Business.AFIS
             int length = 100;
             byte[] lastMessage = new byte[length];
 
-            int ret = ASGetLastMessage(ref lastReturnCode, lastMessage);
+            ASGetLastMessage(ref lastReturnCode, lastMessage);
 
             StringBuilder message = new StringBuilder();
 
@@ -298,9 +298,9 @@ namespace Weltadex.PCV.Business.AFIS
                 throw new Exception("userID must be specified.");
 
             // The ID goes to the native call as ASCII bytes without a trailing zero.
-            byte[] userId = ASCIIEncoding.ASCII.GetBytes(userID);
+            byte[] userIdBytes = ASCIIEncoding.ASCII.GetBytes(userID);
 
-            int ret = ASUserSignOn(userId, false, aOnlineSignon);
+            int ret = ASUserSignOn(userIdBytes, false, aOnlineSignon);
             
             if (ret == -60399)
 				return false;
@@ -340,29 +340,29 @@ namespace Weltadex.PCV.Business.AFIS
             if (request == null)
                 throw new ArgumentNullException("request");
 
-            Ts_ASStaticInfo TSrequest = new Ts_ASStaticInfo();
+            Ts_ASStaticInfo staticInfo = new Ts_ASStaticInfo();
 
-            TSrequest.Address1 = request.Address1 ?? "";
-            TSrequest.Address2 = request.Address2 ?? "";
-            TSrequest.BarcodeOrReference = request.BarCodeNumber ?? "";
-            TSrequest.CountryOfBirth = request.CountryOfBirth ?? "";
+            staticInfo.Address1 = request.Address1 ?? "";
+            staticInfo.Address2 = request.Address2 ?? "";
+            staticInfo.BarcodeOrReference = request.BarCodeNumber ?? "";
+            staticInfo.CountryOfBirth = request.CountryOfBirth ?? "";
             // ToString never returns null here, so the fallback never applies.
-            TSrequest.DateOfBirth = request.DateOfBirth.ToString("yyyyMMdd") ?? "";
-            TSrequest.FingerPrintsTakenAt = request.FingerprintsTakenAt ?? "";
-            TSrequest.FirstNames = request.FirstNames ?? "";
-            TSrequest.Identifier = request.Identifier ?? "";
-            TSrequest.PreviousCharges1 = request.PreviousCharges1 ?? "";
-            TSrequest.PreviousCharges2 = request.PreviousCharges2 ?? "";
-            TSrequest.ReasonForEnquiry1 = request.ReasonForEnquiry1 ?? "";
-            TSrequest.ReasonForEnquiry2 = request.ReasonForEnquiry2 ?? "";
-            TSrequest.ReceiptDetail = request.ReceiptNumber ?? "";
-            TSrequest.Surname = request.Surname ?? "";
+            staticInfo.DateOfBirth = request.DateOfBirth.ToString("yyyyMMdd") ?? "";
+            staticInfo.FingerPrintsTakenAt = request.FingerprintsTakenAt ?? "";
+            staticInfo.FirstNames = request.FirstNames ?? "";
+            staticInfo.Identifier = request.Identifier ?? "";
+            staticInfo.PreviousCharges1 = request.PreviousCharges1 ?? "";
+            staticInfo.PreviousCharges2 = request.PreviousCharges2 ?? "";
+            staticInfo.ReasonForEnquiry1 = request.ReasonForEnquiry1 ?? "";
+            staticInfo.ReasonForEnquiry2 = request.ReasonForEnquiry2 ?? "";
+            staticInfo.ReceiptDetail = request.ReceiptNumber ?? "";
+            staticInfo.Surname = request.Surname ?? "";
 
             // Each request value is mapped to its numeric code through the AfisType attribute
             // lists; a value not in a list fails here before anything is sent to the device.
-            Int16 nIdentifierCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("IdentifierType").AttributeValueList.ByValue(request.IdentifierType).Code);
-            Int16 nGenderCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("Gender").AttributeValueList.ByValue(request.Gender).Code);
-            Int16 pGroupCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("PopulationGroup").AttributeValueList.ByValue(request.PopulationGroup).Code);
+            Int16 identifierCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("IdentifierType").AttributeValueList.ByValue(request.IdentifierType).Code);
+            Int16 genderCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("Gender").AttributeValueList.ByValue(request.Gender).Code);
+            Int16 populationGroupCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("PopulationGroup").AttributeValueList.ByValue(request.PopulationGroup).Code);
             Int16 searchCode = Convert.ToInt16(aAfisType.Attributes.ByProperty("SearchType").AttributeValueList.ByValue(request.SearchType).Code);
 
             #region String Create
@@ -371,253 +371,253 @@ namespace Weltadex.PCV.Business.AFIS
             // Builds the 572-byte image of Ts_ASStaticInfo by hand: each field starts at the
             // running total of the earlier field widths, for example Surname at 20 + 50 = 70 and
             // ReceiptDetail at 552, and 552 + 20 = 572.
-            int len = 572;
-            byte[] rs = new byte[len];
+            int staticInfoSize = 572;
+            byte[] staticInfoBytes = new byte[staticInfoSize];
             int offset = 0;
 
             // Each character is truncated to one byte and unused bytes stay zero; a value longer
             // than its field is cut at the field's end, and the offset then jumps to the next field
             // start.
-            if (TSrequest.Identifier != "")
+            if (staticInfo.Identifier != "")
             {
-                string myString = TSrequest.Identifier;
-                foreach (char ch in myString)
+                string value = staticInfo.Identifier;
+                foreach (char ch in value)
                 {
                     if (offset == 20) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 20;
             }
-            else if (TSrequest.Identifier == "")
+            else if (staticInfo.Identifier == "")
             {
                 offset = 20;
             }
 
-            if (TSrequest.FirstNames != "")
+            if (staticInfo.FirstNames != "")
             {
-                string myString = TSrequest.FirstNames;
-                foreach (char ch in myString)
+                string value = staticInfo.FirstNames;
+                foreach (char ch in value)
                 {
                     if (offset == 70) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 70;
             }
-            else if (TSrequest.FirstNames == "")
+            else if (staticInfo.FirstNames == "")
             {
                 offset = 70;
             }
 
-            if (TSrequest.Surname != "")
+            if (staticInfo.Surname != "")
             {
-                string myString = TSrequest.Surname;
-                foreach (char ch in myString)
+                string value = staticInfo.Surname;
+                foreach (char ch in value)
                 {
                     if (offset == 120) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 120;
             }
-            else if (TSrequest.Surname == "")
+            else if (staticInfo.Surname == "")
             {
                 offset = 120;
             }
 
-            if (TSrequest.CountryOfBirth != "")
+            if (staticInfo.CountryOfBirth != "")
             {
-                string myString = TSrequest.CountryOfBirth;
-                foreach (char ch in myString)
+                string value = staticInfo.CountryOfBirth;
+                foreach (char ch in value)
                 {
                     if (offset == 150) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 150;
             }
-            else if (TSrequest.CountryOfBirth == "")
+            else if (staticInfo.CountryOfBirth == "")
             {
                 offset = 150;
             }
 
-            if (TSrequest.DateOfBirth != "")
+            if (staticInfo.DateOfBirth != "")
             {
-                string myString = TSrequest.DateOfBirth;
-                foreach (char ch in myString)
+                string value = staticInfo.DateOfBirth;
+                foreach (char ch in value)
                 {
                     if (offset == 158) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 158;
             }
-            else if (TSrequest.DateOfBirth == "")
+            else if (staticInfo.DateOfBirth == "")
             {
                 offset = 158;
             }
 
-            if (TSrequest.Address1 != "")
+            if (staticInfo.Address1 != "")
             {
-                string myString = TSrequest.Address1;
-                foreach (char ch in myString)
+                string value = staticInfo.Address1;
+                foreach (char ch in value)
                 {
                     if (offset == 198) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 198;
             }
-            else if (TSrequest.Address1 == "")
+            else if (staticInfo.Address1 == "")
             {
                 offset = 198;
             }
 
-            if (TSrequest.Address2 != "")
+            if (staticInfo.Address2 != "")
             {
-                string myString = TSrequest.Address2;
-                foreach (char ch in myString)
+                string value = staticInfo.Address2;
+                foreach (char ch in value)
                 {
                     if (offset == 238) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 238;
             }
-            else if (TSrequest.Address2 == "")
+            else if (staticInfo.Address2 == "")
             {
                 offset = 238;
             }
 
-            if (TSrequest.PreviousCharges1 != "")
+            if (staticInfo.PreviousCharges1 != "")
             {
-                string myString = TSrequest.PreviousCharges1;
-                foreach (char ch in myString)
+                string value = staticInfo.PreviousCharges1;
+                foreach (char ch in value)
                 {
                     if (offset == 323) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 323;
             }
-            else if (TSrequest.PreviousCharges1 == "")
+            else if (staticInfo.PreviousCharges1 == "")
             {
                 offset = 323;
             }
 
-            if (TSrequest.PreviousCharges2 != "")
+            if (staticInfo.PreviousCharges2 != "")
             {
-                string myString = TSrequest.PreviousCharges2;
-                foreach (char ch in myString)
+                string value = staticInfo.PreviousCharges2;
+                foreach (char ch in value)
                 {
                     if (offset == 408) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 408;
             }
-            else if (TSrequest.PreviousCharges2 == "")
+            else if (staticInfo.PreviousCharges2 == "")
             {
                 offset = 408;
             }
 
-            if (TSrequest.FingerPrintsTakenAt != "")
+            if (staticInfo.FingerPrintsTakenAt != "")
             {
-                string myString = TSrequest.FingerPrintsTakenAt;
-                foreach (char ch in myString)
+                string value = staticInfo.FingerPrintsTakenAt;
+                foreach (char ch in value)
                 {
                     if (offset == 438) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 438;
             }
-            else if (TSrequest.FingerPrintsTakenAt == "")
+            else if (staticInfo.FingerPrintsTakenAt == "")
             {
                 offset = 438;
             }
 
-            if (TSrequest.ReasonForEnquiry1 != "")
+            if (staticInfo.ReasonForEnquiry1 != "")
             {
-                string myString = TSrequest.ReasonForEnquiry1;
-                foreach (char ch in myString)
+                string value = staticInfo.ReasonForEnquiry1;
+                foreach (char ch in value)
                 {
                     if (offset == 485) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 485;
             }
-            else if (TSrequest.ReasonForEnquiry1 == "")
+            else if (staticInfo.ReasonForEnquiry1 == "")
             {
                 offset = 485;
             }
 
-            if (TSrequest.ReasonForEnquiry2 != "")
+            if (staticInfo.ReasonForEnquiry2 != "")
             {
-                string myString = TSrequest.ReasonForEnquiry2;
-                foreach (char ch in myString)
+                string value = staticInfo.ReasonForEnquiry2;
+                foreach (char ch in value)
                 {
                     if (offset == 532) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 532;
             }
-            else if (TSrequest.ReasonForEnquiry2 == "")
+            else if (staticInfo.ReasonForEnquiry2 == "")
             {
                 offset = 532;
             }
 
-            if (TSrequest.BarcodeOrReference != "")
+            if (staticInfo.BarcodeOrReference != "")
             {
-                string myString = TSrequest.BarcodeOrReference;
-                foreach (char ch in myString)
+                string value = staticInfo.BarcodeOrReference;
+                foreach (char ch in value)
                 {
                     if (offset == 552) break;
-                    rs[offset] = (byte)ch;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
                 offset = 552;
             }
-            else if (TSrequest.BarcodeOrReference == "")
+            else if (staticInfo.BarcodeOrReference == "")
             {
                 offset = 552;
             }
 
-            if (TSrequest.ReceiptDetail != "")
+            if (staticInfo.ReceiptDetail != "")
             {
-                string myString = TSrequest.ReceiptDetail;
-                foreach (char ch in myString)
+                string value = staticInfo.ReceiptDetail;
+                foreach (char ch in value)
                 {
-                    if (offset == len) break;
-                    rs[offset] = (byte)ch;
+                    if (offset == staticInfoSize) break;
+                    staticInfoBytes[offset] = (byte)ch;
                     offset++;
                 }
             }
-            else if (TSrequest.ReceiptDetail == "")
+            else if (staticInfo.ReceiptDetail == "")
             {
             }
             
             #endregion
 
             // Captures are filed under the user of the last successful sign-on.
-            byte[] uSerId = ASCIIEncoding.ASCII.GetBytes(_offlineUserID);
+            byte[] userIdBytes = ASCIIEncoding.ASCII.GetBytes(_offlineUserID);
 
-            IntPtr ppuc_aOb;
+            IntPtr dataPackage;
             int ret;
 
             unsafe
             {
-                fixed (byte* pubid = uSerId)
+                fixed (byte* pUserId = userIdBytes)
                 {
-                    fixed (byte* pasinfo = rs)
+                    fixed (byte* pStaticInfo = staticInfoBytes)
                     {
                         // The package pointer is read only after the result is checked: -60599
                         // returns null and any result up to zero throws.
-                        ret = ASOfflineCapture(pubid, 32768, nIdentifierCode, nGenderCode,
-                                    pGroupCode, searchCode, pasinfo, out ppuc_aOb, request.PreviousConvictions);
+                        ret = ASOfflineCapture(pUserId, 32768, identifierCode, genderCode,
+                                    populationGroupCode, searchCode, pStaticInfo, out dataPackage, request.PreviousConvictions);
 
                         if (ret == -60599)
                             return null;
@@ -632,8 +632,8 @@ namespace Weltadex.PCV.Business.AFIS
 
                         // The native package is copied into managed memory of exactly ret bytes
                         // and then released.
-                        Marshal.Copy(ppuc_aOb, requestResult.OfflineFinger, 0, ret);
-                        ASDestroyAllocatedMemory(ref ppuc_aOb);
+                        Marshal.Copy(dataPackage, requestResult.OfflineFinger, 0, ret);
+                        ASDestroyAllocatedMemory(ref dataPackage);
 
                         return requestResult;
                     }
@@ -657,16 +657,16 @@ namespace Weltadex.PCV.Business.AFIS
 
             // The 650-byte buffer is large enough for the Ts_StaticOfflineInfo layout the native
             // call fills and the marshaller then reads.
-            byte[] pbasinfo = new byte[650];
+            byte[] staticInfoBuffer = new byte[650];
 
             unsafe
             {
                 fixed (byte* pdatapackage = aDataPackage)
                 {
-                    fixed (byte* ppbasinfo = pbasinfo)
+                    fixed (byte* pStaticInfoBuffer = staticInfoBuffer)
                     {
                         int ret = ASRetrieveOfflineStaticData(pdatapackage, aDataPackage.Length, 
-                                    out identifierType, out gender, out populationGroup, out searchType, ppbasinfo);
+                                    out identifierType, out gender, out populationGroup, out searchType, pStaticInfoBuffer);
 
                         if (ret == -60599)
                             return null;
@@ -674,35 +674,35 @@ namespace Weltadex.PCV.Business.AFIS
                         if (ret < 0)
                             ThrowLastError();
 
-                        IntPtr ptr = new IntPtr(ppbasinfo);
+                        IntPtr ptr = new IntPtr(pStaticInfoBuffer);
 
-                        Ts_StaticOfflineInfo tSrequest = (Ts_StaticOfflineInfo)Marshal.PtrToStructure(ptr, typeof(Ts_StaticOfflineInfo));
+                        Ts_StaticOfflineInfo staticInfo = (Ts_StaticOfflineInfo)Marshal.PtrToStructure(ptr, typeof(Ts_StaticOfflineInfo));
 
                         AFISRequest request = new AFISRequest();
 
-                        request.Address1 = tSrequest.Address1;
-                        request.Address2 = tSrequest.Address2;
-                        request.BarCodeNumber = tSrequest.BarcodeOrReference;
-                        request.CountryOfBirth = tSrequest.CountryOfBirth;
+                        request.Address1 = staticInfo.Address1;
+                        request.Address2 = staticInfo.Address2;
+                        request.BarCodeNumber = staticInfo.BarcodeOrReference;
+                        request.CountryOfBirth = staticInfo.CountryOfBirth;
 
-                        string s = new string(tSrequest.DateOfBirth);
+                        string dateOfBirth = new string(staticInfo.DateOfBirth);
                         // Throws FormatException unless the stored date is exactly eight digits in
                         // yyyyMMdd form.
-                        request.DateOfBirth = DateTime.ParseExact(s, "yyyyMMdd", null);
+                        request.DateOfBirth = DateTime.ParseExact(dateOfBirth, "yyyyMMdd", null);
 
-                        request.FingerprintsTakenAt = tSrequest.FingerPrintsTakenAt;
-                        request.FirstNames = tSrequest.FirstNames;
+                        request.FingerprintsTakenAt = staticInfo.FingerPrintsTakenAt;
+                        request.FirstNames = staticInfo.FirstNames;
                         request.Gender = gender.ToString();
-                        request.Identifier = tSrequest.Identifier;
+                        request.Identifier = staticInfo.Identifier;
                         request.IdentifierType = identifierType.ToString();
                         request.PopulationGroup = populationGroup.ToString();
-                        request.PreviousCharges1 = tSrequest.PreviousCharges1;
-                        request.PreviousCharges2 = tSrequest.PreviousCharges2;
-                        request.ReasonForEnquiry1 = tSrequest.ReasonForEnquiry1;
-                        request.ReasonForEnquiry2 = tSrequest.ReasonForEnquiry2;
-                        request.ReceiptNumber = tSrequest.ReceiptDetail;
+                        request.PreviousCharges1 = staticInfo.PreviousCharges1;
+                        request.PreviousCharges2 = staticInfo.PreviousCharges2;
+                        request.ReasonForEnquiry1 = staticInfo.ReasonForEnquiry1;
+                        request.ReasonForEnquiry2 = staticInfo.ReasonForEnquiry2;
+                        request.ReceiptNumber = staticInfo.ReceiptDetail;
                         request.SearchType = searchType.ToString();
-                        request.Surname = tSrequest.Surname;
+                        request.Surname = staticInfo.Surname;
 
                         return request;
                     }
@@ -716,30 +716,28 @@ namespace Weltadex.PCV.Business.AFIS
         /// </summary>
         public AFISUserProfileResult DownLoadUserProfile(string aAfisUserId, bool aShowProgress)
         {
-            byte[] uSerId = ASCIIEncoding.ASCII.GetBytes(aAfisUserId);
+            byte[] userIdBytes = ASCIIEncoding.ASCII.GetBytes(aAfisUserId);
 
-            IntPtr ppucUserProfilePackage;
-            int pi_UserProfilePackageSize = 0;
+            IntPtr profilePackage;
+            int profilePackageSize;
 
             unsafe
             {
-                fixed (byte* UserId = uSerId)
+                fixed (byte* pUserId = userIdBytes)
                 {                    
-                   int ret = ASDownloadUserProfilePackage(UserId, out ppucUserProfilePackage, out pi_UserProfilePackageSize, aShowProgress);
+                   int ret = ASDownloadUserProfilePackage(pUserId, out profilePackage, out profilePackageSize, aShowProgress);
 
                    if (ret < 0)
                     ThrowLastError();
 
                     // The buffer length comes from the size the native call reports, so the copy
                     // matches the package exactly.
-                    byte[] profile = new byte[pi_UserProfilePackageSize];
+                    byte[] profile = new byte[profilePackageSize];
 
-                    Marshal.Copy(ppucUserProfilePackage, profile, 0, pi_UserProfilePackageSize);
-                    ASDestroyAllocatedMemory(ref ppucUserProfilePackage);
+                    Marshal.Copy(profilePackage, profile, 0, profilePackageSize);
+                    ASDestroyAllocatedMemory(ref profilePackage);
 
-                    AFISUserProfileResult profileResult = new AFISUserProfileResult(profile, pi_UserProfilePackageSize);
-
-                    return profileResult;
+                    return new AFISUserProfileResult(profile, profilePackageSize);
                 }
             }
         }
@@ -749,21 +747,20 @@ namespace Weltadex.PCV.Business.AFIS
         /// </summary>
         public string GetMorpho300Version()
         {
-            IntPtr ppucFirmwareStringBuffer;
-            int pi_FirmwareStringBufferSize = 0;
+            IntPtr firmwareBuffer;
+            int firmwareBufferSize;
 
-            int ret = ASGetDeviceFirmwareVersion(out ppucFirmwareStringBuffer, out pi_FirmwareStringBufferSize);
+            int ret = ASGetDeviceFirmwareVersion(out firmwareBuffer, out firmwareBufferSize);
 
             if (ret < 0)
                 ThrowLastError();
 
-            byte[] fbfr = new byte[pi_FirmwareStringBufferSize];
+            byte[] firmwareBytes = new byte[firmwareBufferSize];
 
-            Marshal.Copy(ppucFirmwareStringBuffer, fbfr, 0, pi_FirmwareStringBufferSize);
-            ASDestroyAllocatedMemory(ref ppucFirmwareStringBuffer);
+            Marshal.Copy(firmwareBuffer, firmwareBytes, 0, firmwareBufferSize);
+            ASDestroyAllocatedMemory(ref firmwareBuffer);
 
-            UTF8Encoding utf8 = new UTF8Encoding();
-            return utf8.GetString(fbfr);
+            return new UTF8Encoding().GetString(firmwareBytes);
         }
 
         /// <summary>
@@ -773,9 +770,9 @@ namespace Weltadex.PCV.Business.AFIS
         {
             unsafe
             {
-                fixed (byte* apb = aUserProfile)
+                fixed (byte* pUserProfile = aUserProfile)
                 {
-                    int ret = ASLoadUserProfilePackage(apb, aUserProfile.Length);
+                    int ret = ASLoadUserProfilePackage(pUserProfile, aUserProfile.Length);
 
                     if (ret < 0)
                         ThrowLastError();
@@ -804,11 +801,9 @@ namespace Weltadex.PCV.Business.AFIS
 
                         IntPtr ptr = new IntPtr(poutputBuffer);
 
-                        Ts_ASUserProfileStaticInfo tSrequest = (Ts_ASUserProfileStaticInfo)Marshal.PtrToStructure(ptr, typeof(Ts_ASUserProfileStaticInfo));
+                        Ts_ASUserProfileStaticInfo profileInfo = (Ts_ASUserProfileStaticInfo)Marshal.PtrToStructure(ptr, typeof(Ts_ASUserProfileStaticInfo));
 
-                        AFISUserProfile result = new AFISUserProfile() { UserID = tSrequest.UserID, Name = tSrequest.Name, Surname = tSrequest.Surname };
-
-                        return result;
+                        return new AFISUserProfile() { UserID = profileInfo.UserID, Name = profileInfo.Name, Surname = profileInfo.Surname };
                     }
                 }
             }
